@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+
+namespace com.bribevex.Common
+{
+    public class TableTemplateSprite : TableTemplateBase, ITableTemplateEnum
+    {
+        public static Dictionary<string, int> SpriteNameIds = new Dictionary<string, int>();
+        public string SpriteName;
+        public string AtlasResourcePath;
+        public int SpriteIndex { get; private set; }
+
+        public TableTemplateSprite(int lineIndex) : base(lineIndex)
+        {
+        }
+
+        public override void MapData(ITableSerializer s)
+        {
+            base.MapData(s);
+            s.Parse(LineIndex, ref SpriteName);
+            s.Parse(LineIndex, ref AtlasResourcePath);
+        }
+
+        public string EnumString { get { return SpriteName; } }
+        public string Comment { get { return SpriteName; } }
+
+        public static void CalcSpriteIndex()
+        {
+            string lastAtlasName = String.Empty;
+            var lastSpriteIndex = -1;
+            ManagerMediator.DataManager.TableTemplatesForeach<TableTemplateSprite>(delegate (TableTemplateSprite template)
+            {
+                if (!SpriteNameIds.ContainsKey(template.SpriteName))
+                {
+                    SpriteNameIds.Add(template.SpriteName, template.TemplateId);
+                }
+
+                if (String.CompareOrdinal(template.AtlasResourcePath, lastAtlasName) == 0)
+                {
+                    ++lastSpriteIndex;
+                }
+                else
+                {
+                    lastAtlasName = template.AtlasResourcePath;
+                    lastSpriteIndex = 0;
+                }
+
+                template.SpriteIndex = lastSpriteIndex;
+            }, null);
+        }
+
+        public static bool IsExist(string name)
+        {
+            return SpriteNameIds.ContainsKey(name);
+        }
+    }
+}

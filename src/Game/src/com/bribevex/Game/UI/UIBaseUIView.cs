@@ -1,0 +1,10 @@
+using UIView = strange.extensions.mediation.impl.View;
+
+namespace com.bribevex.Context.UI
+{
+    public abstract class UIBaseUIView : UIView
+    {
+        [Inject]
+        public UISignalManager SignalManager { get; set; }
+    }
+}

@@ -1,0 +1,26 @@
+using com.bribevex.Context.Storage.UI;
+using UnityEngine;
+
+namespace com.bribevex.Context.UI
+{
+    public class MessageBox1UIMediator : UIBaseUIMediator
+    {
+        [Inject]
+        public MessageBox1UIView View { get; set; }
+
+        public override void OnRegister()
+        {
+            View.OnClickSignal.AddListener(OnClick);
+
+            base.OnRegister();
+        }
+
+        public override void OnRemove()
+        {
+            base.OnRemove();
+            View.OnClickSignal.RemoveListener(OnClick);
+
+            ViewEventTriggerActions = null;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using com.bribevex.Common;
+using UnityEngine;
+
+
+namespace com.bribevex.Context.UI
+{
+    using SDK.UI;
+
+    public class MessageBoxConnectionUIMediator : UIBaseUIMediator
+    {
+        [Inject]
+        public MessageBoxConnectionUIView View { get; set; }
+
+        public override void OnRegister()
+        {
+            View.OnClickSignal.AddListener(OnClick);
+
+            base.OnRegister();
+        }
+
+        public override void OnRemove()
+        {
+            base.OnRemove();
+            View.OnClickSignal.RemoveListener(OnClick);
+
+            ViewEventTriggerActions = null;
+        }
+    }
+}

@@ -1,0 +1,74 @@
+#pragma warning disable 1591
+
+namespace com.bribevex.Context.UI
+{
+	using bribevex.Modles;
+	using bribevex.Signal;
+	using com.bribevex.SDK;
+	using com.bribevex.SDK.UI;
+	using SmartFoxClientAPI.Data;
+	using System;
+	using System.Collections.Generic;
+	using UnityEngine;
+	using UnityEngine.EventSystems;
+	using UnityEngine.SceneManagement;
+	using UnityEngine.UI;
+	using UnityEngine.Video;
+
+	
+
+	
+
+	
+
+	
+
+	
+	#region UI Components
+
+	
+
+	
+
+	
+
+	
+
+	#endregion
+
+	public class MessageTextBoxUIMediator : UIBaseUIMediator
+	{
+		[Inject]
+		public MessageTextBoxUIView View { get; set; }
+		
+
+		public override void OnRegister()
+		{
+			this.View.OnClickSignal.AddListener(OnClick);
+
+			this.ViewEventTriggerActions = new Dictionary<EventTriggerListener, Action>()
+			{
+				{ View.Quit, () => {
+                	UISignalManager.CloseUISignal.Dispatch(View.UIName);
+				        } },
+				
+
+				
+			};
+
+			base.OnRegister();
+		}
+
+		public override void OnRemove()
+		{
+			base.OnRemove();
+			View.OnClickSignal.RemoveListener(OnClick);
+			
+
+			this.ViewEventTriggerActions = null;
+			
+		}
+		
+
+	}
+}

@@ -1,0 +1,13 @@
+using com.bribevex.Context.Game.Category;
+using UnityEngine;
+
+namespace com.bribevex.Context.Game.Ball
+{
+    public class BallRoot : ContextRoot<BallRoot, BallContext>
+    {
+        private void Awake()
+        {
+            Context = new BallContext(this);            
+        }
+    }
+}

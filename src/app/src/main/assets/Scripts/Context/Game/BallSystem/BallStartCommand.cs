@@ -1,0 +1,11 @@
+using com.bribevex.Common;
+
+namespace com.bribevex.Context.Game.Ball
+{
+    public class BallStartCommand : CommandBase
+    {
+        public override void Execute()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using strange.extensions.signal.impl;
+
+namespace com.bribevex.Context.Game.GuangBo
+{
+    /// <summary>
+    /// 从MainRoot开始
+    /// </summary>
+    public class GuangBoStartSignal : Signal
+    {
+    }
+}

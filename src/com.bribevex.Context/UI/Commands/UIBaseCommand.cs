@@ -1,0 +1,6 @@
+namespace com.bribevex.Context.UI
+{
+	public abstract class UIBaseCommand : CommandBase
+	{
+	}
+}

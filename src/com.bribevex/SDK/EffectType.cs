@@ -1,0 +1,11 @@
+namespace com.bribevex.SDK
+{
+	 public enum EffectType
+    {
+        BindToBodyPoint,
+        FollowBodyPoint,
+        BornInBodyPoint,
+        BindToTransform,
+        BornInWorld
+    }
+}
