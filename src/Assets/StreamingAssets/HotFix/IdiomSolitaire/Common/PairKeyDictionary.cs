@@ -3,6 +3,7 @@ using Wintellect.PowerCollections;
 
 namespace com.bribevex.Common
 {
+    using Wintellect.PowerCollections;
     public class OrderredPairKeyDictionary<TKey1, TKey2, TValue> : OrderedDictionary<Pair<TKey1, TKey2>, TValue>, IPairKeyDictionary<TKey1, TKey2, TValue>
     {
         public void AddAll(IPairKeyDictionary<TKey1, TKey2, TValue> propDic)
