@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using com.kx.sdk.utils;
 using UnityEngine;
 
 namespace com.bribevex.Common

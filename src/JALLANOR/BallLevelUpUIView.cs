@@ -3,9 +3,9 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 using com.bribevex.ChannelSDK;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using UnityEngine;
-using com.bribevex.Context.UI.CloseUICommand;
+using static com.bribevex.Context.UI.CloseUICommand;
 using UnityEngine.UI;
 
 namespace com.bribevex.Context.Game.Ball

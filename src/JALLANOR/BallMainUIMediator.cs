@@ -1,17 +1,13 @@
 using System;
 using System.Collections.Generic;
-using target_test.com.bribevex.Common.Ball.theConst;
 using com.bribevex.SDK;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.SDK.UI;
-using strange.extensions.mediation.api;
 using UnityEngine;
-using com.bribevex.Context.Game.Init;
-using com.bribevex.Context.UI.CloseUICommand;
-using com.bribevex.Context.UI.OpenUICommand;
-using com.bribevex.Common.Report;
+using static com.bribevex.Context.UI.CloseUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 
 namespace com.bribevex.Context.Game.Ball
 {

@@ -5,8 +5,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using com.bribevex.Common;
-using com.bribevex.Common.ConfigManager;
-using com.bribevex.ManagerMediator;
+using com.bribevex;
 using UnityEngine;
 using com.bribevex.Context.UI;
 using System.Linq;
@@ -38,15 +37,15 @@ public class IOSCallBack
     {
         string param = "";
 
-        long svrTime = SystemTimeManager.ServerTime;
+        long svrTime = ManagerMediator.SystemTimeManager.ServerTime;
 
         Dictionary paramDic = new Dictionary();
         paramDic.Add("platform", "quicksdk");
         paramDic.Add("token", token);
         paramDic.Add("pid", code); // 渠道登录会返回对应渠道的appId
-        paramDic.Add("f", AppInfoConfig.GetAppFValue());
+        paramDic.Add("f", ConfigManager.AppInfoConfig.GetAppFValue());
         paramDic.Add("timestamp", svrTime + "");
-        paramDic.Add("gameid", ConfigManager.ChannelConfig.EvmeRioThirdRegGameId.ToString());
+        paramDic.Add("gameid", ChannelSDKInterfaceGlobal.ChannelConfig.FeiDouThirdRegGameId.ToString());
         paramDic.Add("uid", uid);
         paramDic.Add("channel_code", "");
 
@@ -162,7 +161,7 @@ public class IOSCallBack
     public void onExit()
     {
         MessageBoxDictType type = MessageBoxDictType.ExitTishi;
-        TableTemplateMessageBox exitTishi = DataManager.GetTableData<TableTemplateMessageBox>((int) type);
+        TableTemplateMessageBox exitTishi = ManagerMediator.DataManager.GetTableData<TableTemplateMessageBox>((int) type);
         Singleton<UISignalManager>.Instance.OpenMessageBoxSignal.Dispatch(new OpenMessageBoxCommand.CommandParam(type, () => { Application.Quit(); }, null, exitTishi.Title,
             exitTishi.Content1, exitTishi.WarningContent, exitTishi.ConfirmText, exitTishi.CancelText));
     }

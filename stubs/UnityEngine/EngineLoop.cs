@@ -14,6 +14,7 @@ namespace UnityEngine
 
         private static readonly List<PendingDestroy> s_Destroy = new List<PendingDestroy>();
         private static bool s_QuitSent;
+        private static readonly List<Action> s_HostEvents = new List<Action>();
 
         // Each fixed step, after FixedUpdate (physics subscribes here and sends the collision messages).
         internal static event Action<float> FixedStep;
@@ -30,6 +31,12 @@ namespace UnityEngine
                 FixedStep?.Invoke(Time.fixedDeltaTime);
             }
             Lifecycle.Broadcast("Update");
+            Action[] hostEvents = s_HostEvents.ToArray();
+            s_HostEvents.Clear();
+            foreach (Action hostEvent in hostEvents)
+            {
+                hostEvent();
+            }
             Scheduler.RunTimers();
             Scheduler.RunCoroutines();
             Lifecycle.Broadcast("LateUpdate");
@@ -46,6 +53,12 @@ namespace UnityEngine
                 s_QuitSent = true;
                 Lifecycle.BroadcastAll("OnApplicationQuit", null);
             }
+        }
+
+        // An event of the host (a click) delivered during the next frame's Update, as Unity's EventSystem does.
+        public static void Post(Action hostEvent)
+        {
+            s_HostEvents.Add(hostEvent);
         }
 
         public static void SendApplicationFocus(bool focus)

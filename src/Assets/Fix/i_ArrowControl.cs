@@ -8,7 +8,7 @@ using com.bribevex.Context.Game3D.manager;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.ChannelSDK;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 using UnityEngine.EventSystems;
 
 

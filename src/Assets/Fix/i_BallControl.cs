@@ -1,7 +1,7 @@
 using System.Collections;
 using DG.Tweening;
 using UnityEngine;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 using com.bribevex.Common;
 using com.bribevex.Context.Game3D;
 using com.bribevex.Context.Game3D.constants;
@@ -139,7 +139,7 @@ public class BallControl : MonoBehaviour
         if (collision.gameObject.name.Contains("Ball") || collision.gameObject.name.Contains("Sphere") || collision.gameObject.name.Contains("Cylinder")||collision.gameObject.name.Contains("BombBall"))
         {
             BallControl ball2 = collision.gameObject.GetComponent<BallControl>();
-            if (ball2 == null || ball2.isNewBall ||isNewBall)
+            if (ball2 == null || ball2.isNewBall ||isNewBall || IsDescBall)
             {
                 return;
             }
@@ -154,7 +154,7 @@ public class BallControl : MonoBehaviour
                 AudioManager.PlayAudio(AudioId.Boom);
                 AllSDKManager.Vibrate();
             }
-            else if (ball2.value == value || ballType == BallType.color || ball2.ballType == BallType.color)
+            else if (ball2.value == value || ball2.ballType == BallType.color)
             {
                 ArrayList data = new ArrayList();
                 if (ballType == BallType.color)

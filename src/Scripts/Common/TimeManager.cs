@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using UnityEngine.Networking;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 
 namespace com.bribevex.Common
 {

@@ -2,18 +2,13 @@
 
 namespace com.bribevex.Context.UI
 {
-	using bribevex.Modles;
-	using bribevex.Signal;
 	using com.bribevex.SDK;
 	using com.bribevex.SDK.UI;
-	using SmartFoxClientAPI.Data;
 	using System;
 	using System.Collections.Generic;
 	using UnityEngine;
 	using UnityEngine.EventSystems;
-	using UnityEngine.SceneManagement;
 	using UnityEngine.UI;
-	using UnityEngine.Video;
 
 	
 

@@ -2,7 +2,6 @@
 
 namespace com.bribevex.Context.UI
 {
-	using bribevex.Signal;
 	using com.bribevex.SDK;
 	using com.bribevex.SDK.UI;
 	using System.Collections.Generic;

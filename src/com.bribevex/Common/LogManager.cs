@@ -142,9 +142,9 @@ namespace com.bribevex.Common
         /// <summary>
         /// 记录界面实例（图集使用检查）
         /// </summary>
-        public void AddatlasObjList(GameObject go, string uiName)
+        public void AddatlasObjList(GameObject go, object uiName)
         {
-            _atlasObjList[uiName] = go;
+            _atlasObjList[uiName.ToString()] = go;
         }
 
         /// <summary>

@@ -24,6 +24,11 @@ namespace com.bribevex.Common
         DefaultPlus9 = 9,
         DefaultPlus10 = 10,
 
+        // 界面主层，弹出界面依次往上一层
+        MainLayer = 11,
+        // 区域信息提示
+        AreaInfoTips = 12,
+
         // UI中间
         UIForeground = 20,
         UIForegroundPlus1 = 21,

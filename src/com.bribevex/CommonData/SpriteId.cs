@@ -152,5 +152,7 @@ namespace com.bribevex.Common
         Panel_QiuQiu_ZhuanPan_JinDuTiao,
         Panel_QiuQiu_ZhuanPan_Kuang,
         Image_QiuQiu_ZhuanPan_CaiDeng,
+        Image_ZhuanPan_ZhiJinZhuan,
+        Image_ZhuanPan_HuiZhuan,
     }
 }

@@ -1,3 +1,4 @@
+using com.bribevex.Common;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
@@ -18,6 +19,7 @@ namespace com.bribevex.Context
         {
             IContext context = base.Start();
             InjectionBinder.GetInstance<TStartSignal>().Dispatch();
+            LogManager.Log(GetType().Name, " started");
             return context;
         }
 

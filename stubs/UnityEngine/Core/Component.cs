@@ -40,6 +40,11 @@ namespace UnityEngine
             return m_GameObject.GetComponentInChildren<T>(false);
         }
 
+        public T[] GetComponentsInChildren<T>()
+        {
+            return m_GameObject.GetComponentsInChildren<T>(false);
+        }
+
         public T[] GetComponentsInChildren<T>(bool includeInactive)
         {
             return m_GameObject.GetComponentsInChildren<T>(includeInactive);

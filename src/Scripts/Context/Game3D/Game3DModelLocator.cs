@@ -57,7 +57,7 @@ namespace com.bribevex.Context.Game3D
                 this.numberTo = this.level - 2;
             }
 
-            clickTime = System.DateTime.Now;
+            clickTime = DateTime.MinValue.AddSeconds(Time.realtimeSinceStartup);
         }
 
         public void resetBallSkin(int ballskinid, bool isinit = false)
@@ -160,7 +160,7 @@ namespace com.bribevex.Context.Game3D
 
         public void addOneClick()
         {
-            DateTime currentnow  = System.DateTime.Now;
+            DateTime currentnow  = DateTime.MinValue.AddSeconds(Time.realtimeSinceStartup);
 
             TimeSpan span = currentnow.Subtract(clickTime).Duration();
 

@@ -1,4 +1,3 @@
-using com.bribevex.Context.Storage.UI;
 using UnityEngine;
 
 namespace com.bribevex.Context.UI

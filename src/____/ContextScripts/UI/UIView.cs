@@ -654,6 +654,25 @@ namespace com.bribevex.Context.UI
         return _params[index] is T;
     }
 
+    // 第一个 T 类型的参数，没有时为默认值
+    public T GetParam<T>()
+    {
+        foreach (var param in _params)
+        {
+            if (param is T)
+            {
+                return (T) param;
+            }
+        }
+
+        return default(T);
+    }
+
+    public T GetParam<T>(int index)
+    {
+        return GetParam(index, default(T));
+    }
+
     public T GetParam<T>(int index, T defaultValue)
     {
         if (index >= 0 && index < _params.Count)

@@ -13,7 +13,6 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK.Http;
 using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Serialization;
 using UnityEngine.UI;
 using UnityEngine;
 using UnityEngine;
@@ -1002,7 +1001,7 @@ namespace com.bribevex.SDK.RedPacket
         /// </summary>
         /// <param name="obj"></param>
         /// <param name="state"></param>
-        private Tween ObjShowAnim(Transform obj, bool state)
+        private DG.Tweening.Tween ObjShowAnim(Transform obj, bool state)
         {
             if (state)
             {

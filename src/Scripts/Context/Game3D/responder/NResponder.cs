@@ -27,7 +27,7 @@ namespace com.bribevex.Context.Game3D.responder
             }
         }
 
-        public void dispatchEvent(string eventName, ArrayList arr)
+        public void dispatchEvent(string eventName, ArrayList arr = null)
         {
             init();
             if (_map.ContainsKey(eventName))

@@ -1,14 +1,10 @@
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using Game.ML;
 using UnityEngine;
-using com.sniper.Resource;
 using UnityEngine.UI;
-using com.bribevex.UI;
 
 
-using com.bribevex.GUIMediator;
 using TMPro;
 
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 using com.bribevex.SDK;
 using UnityEngine;
 

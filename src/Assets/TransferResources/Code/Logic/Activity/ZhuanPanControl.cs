@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 using UnityEngine;
 
 public class ZhuanPanControl : MonoBehaviour

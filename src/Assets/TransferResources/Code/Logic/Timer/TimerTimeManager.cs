@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using com.bribevex.Common;
 using com.bribevex.GameLogic;
-using com.bribevex.ManagerMediator;
+using static com.bribevex.ManagerMediator;
 
 public class TimerTimeManager : Singleton<TimerTimeManager>
 {

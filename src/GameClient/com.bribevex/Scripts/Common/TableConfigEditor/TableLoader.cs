@@ -3,13 +3,12 @@ using System.Collections;
 using System.Collections.Generic;
 using Wintellect.PowerCollections;
 using TimeSpan = System.TimeSpan;
-using com.bribevex.Context.EnumTypes;
-using com.bribevex.DOT;
 using DataPacker;
 using UnityEngine;
 
 namespace com.bribevex.Common
 {
+    using Wintellect.PowerCollections;
     public static class TableLoader
     {
         public static readonly IDictionary<string, Type> s_TableDefines = new Dictionary<string, Type>()

@@ -1,5 +1,4 @@
 using com.bribevex.Context.Config;
-using com.bribevex.Context.EnumTypes;
 using DataPacker;
 
 namespace com.bribevex.Common

@@ -1,4 +1,3 @@
-using com.bribevex.DOT;
 using com.bribevex.Context.Config;
 using DataPacker;
 

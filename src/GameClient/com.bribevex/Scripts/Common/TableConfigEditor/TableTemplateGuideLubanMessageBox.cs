@@ -1,4 +1,3 @@
-using com.bribevex.Context.EnumTypes;
 using com.bribevex.Context.UI;
 using DataPacker;
 using UIName = com.bribevex.Context.UI.UIDefine.Name;

@@ -5,8 +5,6 @@ using com.bribevex.Context.UI;
 using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 using DG.Tweening;
-using com.bribevex.SDK.Webgame;
-using ArrayNameText = com.bribevex.SDK.Webgame.ConfigDatabaseManager.ArrayNameText;
 using com.bribevex.Common;
 
 namespace com.bribevex.Context.Game.Ball

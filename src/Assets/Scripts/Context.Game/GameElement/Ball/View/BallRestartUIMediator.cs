@@ -4,12 +4,7 @@ using UnityEngine.UI;
 using UnityEngine;
 using com.bribevex.Common;
 using com.bribevex.SDK.UI;
-using strange.extensions.mediation.api;
-using com.bribevex.Context.Game.Engine;
-using com.bribevex.Context.ResourceMod;
 using System.Collections.Generic;
-using com.bribevex.SDK.Pool;
-using com.bribevex.Context.ResourceMod.BundleLoad;
 
 namespace com.bribevex.Context.Game.Ball
 {

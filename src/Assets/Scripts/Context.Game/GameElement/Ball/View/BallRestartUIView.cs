@@ -4,13 +4,7 @@ using UnityEngine;
 using com.bribevex.SDK;
 using com.bribevex.SDK.UI;
 using com.bribevex.Context.UI;
-using com.bribevex.SDK.Plugin;
 using strange.extensions.signal.impl;
-using com.bribevex.Context.Game.IceRain;
-using com.bribevex.Context.Game.Tutorial;
-using com.bribevex.SDK.DateTimeSDK;
-using com.bribevex.Context.Game.Fishing;
-using com.bribevex.Context.Game3D.SceneBase.Scene.UnitScene.SceneCamera.View;
 using com.bribevex.Context.Game3D.responder;
 using com.bribevex.ChannelSDK;
 

@@ -16,7 +16,7 @@ namespace com.bribevex.Context.UI
 	    
 	    public override void OnRegister()
 	    {
-		    UIWrapContent = Transform.gameObject.GetComponentInChildren<UIScrollViewContent>();
+		    UIWrapContent = Transform.gameObject.GetComponentInChildren<UIScrollViewContent>(true);
 	    }
 
 	    protected void InitUIWrapContent(System.Action setUpdateContentSize = null, bool isNeedDestroyWhenDespawn=false)

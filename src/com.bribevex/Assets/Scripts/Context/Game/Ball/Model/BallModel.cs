@@ -5,7 +5,7 @@ using com.bribevex.SDK;
 using com.bribevex.SDK.RedPacket;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
-using com.bribevex.Context.UI.OpenUICommand;
+using static com.bribevex.Context.UI.OpenUICommand;
 using com.bribevex.Context.Game3D;
 using com.bribevex.Context.Game3D.constants;
 using com.bribevex.Context.Game3D.responder;

@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK.UI;

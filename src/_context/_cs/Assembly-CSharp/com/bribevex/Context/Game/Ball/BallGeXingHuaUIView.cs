@@ -1,5 +1,4 @@
 using com.bribevex.Common;
-using com.bribevex.CommonData;
 using com.bribevex.Context.Game3D;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK;
@@ -312,7 +311,7 @@ namespace com.bribevex.Context.Game.Ball
             }
             else
             {
-                if (Model.HaveTable.Count > Model.UnlockBallCostGold.Count)
+                if (Model.HaveTableIcon.Count > Model.UnlockBallCostGold.Count)
                 {
                     TableIconCoinValue.text = Model.UnlockBallCostGold.Last();
                     TableCoinButton.SetEventEnabled(false,  null,"#D1D1D1");

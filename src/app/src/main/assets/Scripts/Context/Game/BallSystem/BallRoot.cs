@@ -1,4 +1,3 @@
-using com.bribevex.Context.Game.Category;
 using UnityEngine;
 
 namespace com.bribevex.Context.Game.Ball

@@ -1,0 +1,8 @@
+using strange.extensions.signal.impl;
+
+namespace com.bribevex.Context.Game.Login
+{
+    public class LoginStartSignal : Signal
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using com.bribevex.Common;
+
+namespace com.bribevex.Context.Game.Player
+{
+    public class PlayerSignalManager : Singleton<PlayerSignalManager>
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace com.bribevex.SDK
+{
+    public class RRenderTextureLoader : RSimpleResourceLoader<RRenderTextureLoader, RenderTexture>
+    {
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using com.bribevex;
+using com.bribevex.Common;
+using DataPacker;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class DataTests
+    {
+        private static readonly object s_LoadLock = new object();
+        private static bool s_Loaded;
+
+        // 启动时的加载（CommonManager.InitAsync 里做的那一步），只做一次
+        private static void LoadAtStart()
+        {
+            lock (s_LoadLock)
+            {
+                if (!s_Loaded)
+                {
+                    Run(ManagerMediator.DataManager.InitAsync());
+                    s_Loaded = true;
+                }
+            }
+        }
+
+        private static void Run(IEnumerator routine)
+        {
+            while (routine.MoveNext())
+            {
+                if (routine.Current is IEnumerator inner)
+                {
+                    Run(inner);
+                }
+            }
+        }
+
+        [Fact]
+        public void LoadingAtStartFillsTablesAndConfigs()
+        {
+            LoadAtStart();
+
+            Assert.True(ManagerMediator.DataManager.IsRegisterComplete);
+            Assert.Equal("x3", ManagerMediator.TextDict.GetString(TextDictType.Multiply, 3));
+            Assert.Equal(7, ManagerMediator.TextDict.GetString(TextDictType.TableName).Split(',').Length);
+
+            var slot = ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(4);
+            Assert.Equal(1, slot.ItemId);
+            Assert.Equal(500f, slot.Count);
+            Assert.Equal(20, slot.Weight);
+            Assert.Equal(6, ManagerMediator.DataManager.GetTableRowCount<TableTemplateZhuanPan>());
+            Assert.Equal(100, TableTemplateZhuanPan.WeightTotle);
+            Assert.Equal("金币", ManagerMediator.DataManager.GetTableData<TableTemplateItem>(slot.ItemId).Name);
+
+            Assert.Equal("http://127.0.0.1:8765/", ConfigManager.AppInfoConfig.ServerBaseURL);
+            Assert.False(ConfigManager.AppInfoConfig.IsNextVersion());
+            Assert.Equal(60, ConfigManager.AppInfoConfig.GetAppRedTime());
+            Assert.Equal(5, ManagerMediator.ConfigManager.IdiomConstantsConfig.Extra_Box_Luck_Draw_NUM);
+        }
+
+        [Fact]
+        public void MissingIdGivesNull()
+        {
+            LoadAtStart();
+
+            Assert.Null(ManagerMediator.DataManager.GetTableData<TableTemplateItem>(9999));
+            Assert.Null(ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(7));
+        }
+
+        [Fact]
+        public void MalformedRowIsReportedAndSkipped()
+        {
+            LoadAtStart();
+            const string pack = "#table zhuan_pan\n1\t1\t100\t30\n2\t2\t1\n3\t3\t1\t20\n#table language\n7\t好\t\t\n";
+            var tables = new Dictionary<Type, IDictionary<int, IData>>();
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                TableLoader.LoadTables(new TableUnPacker(Encoding.UTF8.GetBytes(pack)), tables);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            var zhuanPan = tables[typeof(TableTemplateZhuanPan)];
+            Assert.Equal(new[] { 1, 3 }, new List<int>(zhuanPan.Keys));
+            Assert.Equal(20, ((TableTemplateZhuanPan)zhuanPan[3]).Weight);
+            Assert.True(tables.ContainsKey(typeof(TableTemplateLanguage)));
+            Assert.Contains("table[zhuan_pan] row[1], column count[3]", log.ToString());
+        }
+    }
+}

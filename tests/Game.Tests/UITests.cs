@@ -1,0 +1,163 @@
+using System;
+using System.Collections;
+using System.IO;
+using com.bribevex;
+using com.bribevex.Common;
+using com.bribevex.Context;
+using com.bribevex.Context.UI;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class UITests
+    {
+        private static UIModel UIModel
+        {
+            get { return Singleton<UIModel>.Instance; }
+        }
+
+        private static UISignalManager UISignalManager
+        {
+            get { return Singleton<UISignalManager>.Instance; }
+        }
+
+        // 游戏启动时的那几步：读配置和表格、标记为 UIRoot 的物体、UI Context。
+        // UI Context 在进程里只启动一次：信号是单例，第二个 UIContext 会让每个命令执行两次
+        private static void StartUI()
+        {
+            if (null == ManagerMediator.ConfigManager.UIConfig)
+            {
+                Run(ManagerMediator.DataManager.InitAsync());
+            }
+            if (null == UIRoot.Instance)
+            {
+                if (null == UIModel.UICanvasGo)
+                {
+                    UIModel.UICanvasGo = GameObject.FindWithTag(Tag.UIRoot.ToString())
+                        ?? new GameObject("UIRoot") { tag = Tag.UIRoot.ToString() };
+                }
+                ContextUtils.StartContext<UIRoot>();
+            }
+            if (null == ContextEntranceUtils.EntranceRoot)
+            {
+                ContextEntranceUtils.EntranceRoot = UIRoot.Instance;
+            }
+            EngineLoop.RunFrame();
+        }
+
+        private static void Run(IEnumerator routine)
+        {
+            while (routine.MoveNext())
+            {
+                if (routine.Current is IEnumerator inner)
+                {
+                    Run(inner);
+                }
+            }
+        }
+
+        private static void RunFrames(int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                EngineLoop.RunFrame();
+            }
+        }
+
+        private static void OpenExitMessageBox(Action confirm)
+        {
+            if (UIModel.IsUIActive(UIDefine.Name.MessageBox3))
+            {
+                UISignalManager.CloseUISignal.Dispatch(UIDefine.Name.MessageBox3);
+            }
+            UISignalManager.OpenMessageBoxSignal.Dispatch(new OpenMessageBoxCommand.CommandParam(MessageBoxDictType.ExitTishi,
+                confirm, null, "提示", "确定要退出游戏吗？", "", "确定", "取消"));
+            RunFrames(2);
+        }
+
+        [Fact]
+        public void StartedUIContextRunsItsStartCommandOnce()
+        {
+            StartUI();
+            RunFrames(2);
+
+            int uiCanvasCount = 0;
+            foreach (Transform child in UIModel.UICanvasGo.transform)
+            {
+                uiCanvasCount += child.name.StartsWith("UICanvas", StringComparison.Ordinal) ? 1 : 0;
+            }
+            Assert.Equal(1, uiCanvasCount);
+            Assert.Equal(UIModel.UICanvasGo.transform, UIModel.GetCanvas(SortingLayerType.MainLayer).transform.parent.parent);
+            Assert.NotNull(UIModel.GetCanvas(SortingLayerType.AreaInfoTips));
+        }
+
+        [Fact]
+        public void MessageBoxConfirmRunsTheActionOnceAndClosesTheBox()
+        {
+            StartUI();
+            int confirmed = 0;
+            OpenExitMessageBox(() => confirmed++);
+
+            UIView box = UIModel.GetActiveUI(UIDefine.Name.MessageBox3);
+            Assert.NotNull(box);
+            Assert.Equal("确定要退出游戏吗？", box.Transform.Find("Panel/Content").GetComponent<Text>().text);
+            Assert.True(EventSystem.SimulateClick(box.Transform.Find("Panel/Confirm").gameObject));
+            EngineLoop.RunFrame();
+
+            Assert.Equal(1, confirmed);
+            Assert.DoesNotContain(UIModel.ActiveUIViews, uiLoadState => uiLoadState.UIName == UIDefine.Name.MessageBox3);
+        }
+
+        [Fact]
+        public void CloseUISignalClosesTheNamedScreen()
+        {
+            StartUI();
+            OpenExitMessageBox(null);
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.MessageBox3));
+
+            UISignalManager.CloseUISignal.Dispatch(UIDefine.Name.MessageBox3);
+
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.MessageBox3));
+        }
+
+        [Fact]
+        public void PromptShowsItsTextForAWhile()
+        {
+            StartUI();
+            string content = "提示 " + Guid.NewGuid();
+
+            UISignalManager.ShowPromptSignal.Dispatch(content);
+            EngineLoop.RunFrame();
+            Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), text => text.text == content);
+
+            RunFrames(180);
+            Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Text>(), text => text.text == content);
+        }
+
+        [Fact]
+        public void OpeningAScreenWithoutConfigLogsAndOpensNothing()
+        {
+            StartUI();
+            int activeCount = UIModel.ActiveUIViews.Count;
+            var log = new StringWriter();
+            var console = Console.Out;
+            Console.SetOut(log);
+            try
+            {
+                UISignalManager.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = UIDefine.Name.Login });
+                EngineLoop.RunFrame();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+
+            Assert.Contains("没有配置", log.ToString());
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.Login));
+            Assert.Equal(activeCount, UIModel.ActiveUIViews.Count);
+        }
+    }
+}
