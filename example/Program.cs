@@ -143,9 +143,17 @@ namespace Example
             {
                 Console.Out.WriteLine("click: no active object " + path);
             }
-            else if (!EventSystem.SimulateClick(target.gameObject))
+            else
             {
-                Console.Out.WriteLine("click: nothing took the click on " + PathOf(target));
+                // Delivered during the next frame's Update, as Unity's EventSystem does.
+                GameObject go = target.gameObject;
+                EngineLoop.Post(() =>
+                {
+                    if (!EventSystem.SimulateClick(go))
+                    {
+                        Console.Out.WriteLine("click: nothing took the click on " + PathOf(go.transform));
+                    }
+                });
             }
         }
 
