@@ -57,7 +57,7 @@ namespace com.bribevex.Context.Game3D
                 this.numberTo = this.level - 2;
             }
 
-            clickTime = DateTime.MinValue.AddSeconds(Time.realtimeSinceStartup);
+            clickTime = System.DateTime.Now;
         }
 
         public void resetBallSkin(int ballskinid, bool isinit = false)
@@ -160,7 +160,7 @@ namespace com.bribevex.Context.Game3D
 
         public void addOneClick()
         {
-            DateTime currentnow  = DateTime.MinValue.AddSeconds(Time.realtimeSinceStartup);
+            DateTime currentnow  = System.DateTime.Now;
 
             TimeSpan span = currentnow.Subtract(clickTime).Duration();
 
