@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -12,37 +11,10 @@ namespace Game.Tests
 {
     public class DataTests
     {
-        private static readonly object s_LoadLock = new object();
-        private static bool s_Loaded;
-
-        // 启动时的加载（CommonManager.InitAsync 里做的那一步），只做一次
-        private static void LoadAtStart()
-        {
-            lock (s_LoadLock)
-            {
-                if (!s_Loaded)
-                {
-                    Run(ManagerMediator.DataManager.InitAsync());
-                    s_Loaded = true;
-                }
-            }
-        }
-
-        private static void Run(IEnumerator routine)
-        {
-            while (routine.MoveNext())
-            {
-                if (routine.Current is IEnumerator inner)
-                {
-                    Run(inner);
-                }
-            }
-        }
-
         [Fact]
         public void LoadingAtStartFillsTablesAndConfigs()
         {
-            LoadAtStart();
+            GameData.LoadAtStart();
 
             Assert.True(ManagerMediator.DataManager.IsRegisterComplete);
             Assert.Equal("x3", ManagerMediator.TextDict.GetString(TextDictType.Multiply, 3));
@@ -65,7 +37,7 @@ namespace Game.Tests
         [Fact]
         public void MissingIdGivesNull()
         {
-            LoadAtStart();
+            GameData.LoadAtStart();
 
             Assert.Null(ManagerMediator.DataManager.GetTableData<TableTemplateItem>(9999));
             Assert.Null(ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(7));
@@ -74,7 +46,7 @@ namespace Game.Tests
         [Fact]
         public void MalformedRowIsReportedAndSkipped()
         {
-            LoadAtStart();
+            GameData.LoadAtStart();
             const string pack = "#table zhuan_pan\n1\t1\t100\t30\n2\t2\t1\n3\t3\t1\t20\n#table language\n7\t好\t\t\n";
             var tables = new Dictionary<Type, IDictionary<int, IData>>();
             var log = new StringWriter();

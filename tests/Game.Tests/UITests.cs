@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using com.bribevex;
 using com.bribevex.Common;
@@ -28,10 +27,7 @@ namespace Game.Tests
         // UI Context 在进程里只启动一次：信号是单例，第二个 UIContext 会让每个命令执行两次
         private static void StartUI()
         {
-            if (null == ManagerMediator.ConfigManager.UIConfig)
-            {
-                Run(ManagerMediator.DataManager.InitAsync());
-            }
+            GameData.LoadAtStart();
             if (null == UIRoot.Instance)
             {
                 if (null == UIModel.UICanvasGo)
@@ -46,17 +42,6 @@ namespace Game.Tests
                 ContextEntranceUtils.EntranceRoot = UIRoot.Instance;
             }
             EngineLoop.RunFrame();
-        }
-
-        private static void Run(IEnumerator routine)
-        {
-            while (routine.MoveNext())
-            {
-                if (routine.Current is IEnumerator inner)
-                {
-                    Run(inner);
-                }
-            }
         }
 
         private static void RunFrames(int count)
