@@ -31,6 +31,7 @@ namespace strange.extensions.context.impl
 
         public MVCSContext(MonoBehaviour view)
         {
+            ContextView = view.gameObject;
             InjectionBinder = new InjectionBinder();
             CommandBinder = new CommandBinder(InjectionBinder);
             MediationBinder = new MediationBinder(InjectionBinder);
@@ -39,6 +40,8 @@ namespace strange.extensions.context.impl
             s_Contexts.AddOrUpdate(view.gameObject, this);
             Start();
         }
+
+        public GameObject ContextView { get; }
 
         public InjectionBinder InjectionBinder { get; }
 

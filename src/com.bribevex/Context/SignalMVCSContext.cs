@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using com.bribevex.Common;
+using com.bribevex.Context.UI;
 using strange.extensions.command.impl;
 using strange.extensions.context.api;
 using strange.extensions.context.impl;
@@ -39,6 +42,13 @@ namespace com.bribevex.Context
         protected void BindUIView<TView, TMediator>() where TView : View where TMediator : Mediator
         {
             MediationBinder.Bind<TView>().To<TMediator>();
+
+            // 界面名为视图类名去掉"UIView"，界面创建在本Context的根节点下，视图才会在本Context注册
+            UIDefine.Name uiName;
+            if (Enum.TryParse(typeof(TView).Name.Replace("UIView", string.Empty), out uiName))
+            {
+                UIDefine.NameDefineDict[uiName] = new KeyValuePair<Type, GameObject>(typeof(TView), ContextView);
+            }
         }
     }
 }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using com.bribevex.Context.Game.Activity;
-using com.bribevex.Context.Game.Ball;
 using UnityEngine;
 
 namespace com.bribevex.Context.UI
@@ -61,62 +59,7 @@ namespace com.bribevex.Context.UI
             AlwaysInCache = 86400,
         }
 
-        // 界面名 -> (界面类型, 界面所属Context的根类型)
-        private static readonly Dictionary<Name, KeyValuePair<Type, Type>> s_ViewDefines = new Dictionary<Name, KeyValuePair<Type, Type>>
-        {
-            { Name.MessageBox, Define<MessageBoxUIView, UIRoot>() },
-            { Name.MessageBox1, Define<MessageBox1UIView, UIRoot>() },
-            { Name.MessageBox2, Define<MessageBox2UIView, UIRoot>() },
-            { Name.MessageBox3, Define<MessageBox3UIView, UIRoot>() },
-            { Name.MessageTextBox, Define<MessageTextBoxUIView, UIRoot>() },
-            { Name.MessageBoxBuy, Define<MessageBoxBuyUIView, UIRoot>() },
-            { Name.MessageBoxConnection, Define<MessageBoxConnectionUIView, UIRoot>() },
-            { Name.BallMain, Define<BallMainUIView, BallRoot>() },
-            { Name.BallEnd, Define<BallEndUIView, BallRoot>() },
-            { Name.BallGeXingHua, Define<BallGeXingHuaUIView, BallRoot>() },
-            { Name.BallLevelUp, Define<BallLevelUpUIView, BallRoot>() },
-            { Name.BallTable, Define<BallTableUIView, BallRoot>() },
-            { Name.Turntable, Define<TurntableUIView, BallRoot>() },
-            { Name.BallRestart, Define<BallRestartUIView, BallRoot>() },
-            { Name.RedPacketTiXianJiLu, Define<RedPacketTiXianJiLuUIView, BallRoot>() },
-            { Name.RedPacketTiXian, Define<RedPacketTiXianUIView, BallRoot>() },
-            { Name.BallGetSomethingSuccess, Define<BallGetSomethingSuccessUIView, BallRoot>() },
-            { Name.BallSetting, Define<BallSettingUIView, BallRoot>() },
-            { Name.BallReward, Define<BallRewardUIView, BallRoot>() },
-            { Name.ChipMain, Define<ChipMainUIView, ActivityRoot>() },
-        };
-
-        /// <summary>
-        /// 界面名 -> (界面类型, 界面画布创建在其下的Context根节点)；视图在该Context中注册、创建中介。
-        /// 只含Context已经启动的界面
-        /// </summary>
-        public static Dictionary<Name, KeyValuePair<Type, GameObject>> NameDefineDict
-        {
-            get
-            {
-                var roots = new Dictionary<Type, Component>();
-                var nameDefineDict = new Dictionary<Name, KeyValuePair<Type, GameObject>>();
-                foreach (var viewDefine in s_ViewDefines)
-                {
-                    Type rootType = viewDefine.Value.Value;
-                    Component root;
-                    if (!roots.TryGetValue(rootType, out root))
-                    {
-                        root = UnityEngine.Object.FindObjectOfType(rootType) as Component;
-                        roots.Add(rootType, root);
-                    }
-                    if (null != root)
-                    {
-                        nameDefineDict.Add(viewDefine.Key, new KeyValuePair<Type, GameObject>(viewDefine.Value.Key, root.gameObject));
-                    }
-                }
-                return nameDefineDict;
-            }
-        }
-
-        private static KeyValuePair<Type, Type> Define<TView, TRoot>() where TView : UIView where TRoot : MonoBehaviour
-        {
-            return new KeyValuePair<Type, Type>(typeof(TView), typeof(TRoot));
-        }
+        // 界面名 -> (界面类型, 界面画布创建在其下的Context根节点)；由各Context的BindUIView填写，视图在该Context中注册、创建中介
+        public static readonly Dictionary<Name, KeyValuePair<Type, GameObject>> NameDefineDict = new Dictionary<Name, KeyValuePair<Type, GameObject>>();
     }
 }
