@@ -1,4 +1,5 @@
 using com.bribevex.Common;
+using com.bribevex.SDK;
 
 namespace com.bribevex.Context.Game.Ball
 {
@@ -6,6 +7,8 @@ namespace com.bribevex.Context.Game.Ball
     {
         public override void Execute()
         {
+            RInstancePrefabLoader.Load(PathUtils.IdiomRedEnvelopeElementViewResourcePath, true, UIModel.GetCanvas(SortingLayerType.UITop).transform);
+            Singleton<BallModel>.Instance.RedPckageInit();
         }
     }
 }
