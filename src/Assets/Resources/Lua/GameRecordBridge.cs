@@ -307,7 +307,7 @@ public class RoleSetting : JsonData
     public int HighScore;
     public int CurrentScore;
     public List<BallData> BallDatas = new List<BallData>();
-    public List<int> HaveBall = new List<int> { };//已拥有的小球
+    public List<int> HaveBall = new List<int> { 0 };//已拥有的小球
     public List<int> HaveTableIcon = new List<int> { 0 };//已拥有的表情
     public int SelectBall;//选中小球
     public int SelectTableIcon;//选中表情
