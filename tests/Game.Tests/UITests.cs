@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using com.bribevex;
 using com.bribevex.Common;
-using com.bribevex.Context;
 using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -23,25 +22,9 @@ namespace Game.Tests
             get { return Singleton<UISignalManager>.Instance; }
         }
 
-        // 游戏启动时的那几步：读配置和表格、标记为 UIRoot 的物体、UI Context。
-        // UI Context 在进程里只启动一次：信号是单例，第二个 UIContext 会让每个命令执行两次
         private static void StartUI()
         {
-            GameData.LoadAtStart();
-            if (null == UIRoot.Instance)
-            {
-                if (null == UIModel.UICanvasGo)
-                {
-                    UIModel.UICanvasGo = GameObject.FindWithTag(Tag.UIRoot.ToString())
-                        ?? new GameObject("UIRoot") { tag = Tag.UIRoot.ToString() };
-                }
-                ContextUtils.StartContext<UIRoot>();
-            }
-            if (null == ContextEntranceUtils.EntranceRoot)
-            {
-                ContextEntranceUtils.EntranceRoot = UIRoot.Instance;
-            }
-            EngineLoop.RunFrame();
+            GameStart.Ensure();
         }
 
         private static void RunFrames(int count)

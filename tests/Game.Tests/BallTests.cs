@@ -1,0 +1,85 @@
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Ball;
+using com.bribevex.Context.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // 主界面上的玩法,从按钮点起,如玩家所做
+    public class BallTests
+    {
+        private static BallModel Model
+        {
+            get { return Singleton<BallModel>.Instance; }
+        }
+
+        private static UIModel UIModel
+        {
+            get { return Singleton<UIModel>.Instance; }
+        }
+
+        [Fact]
+        public void BuyingABallSkinSpendsItsPriceAndSelectsTheNewBall()
+        {
+            GameStart.Ensure();
+            int owned = Model.HaveBall.Count;
+            int price = int.Parse(Model.UnlockBallCostGold[owned - 1]);
+            Model.Gold = price + 1;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/GeXingHua");
+
+            GameStart.Click(UIDefine.Name.BallGeXingHua, "Panel/BallPanel/CoinButton");
+            Assert.Equal(1, Model.Gold);
+            Assert.Equal(owned + 1, Model.HaveBall.Count);
+            Assert.Equal(Model.HaveBall[owned], Model.SelectBall);
+
+            // 钱不够:提示,什么也不买
+            GameStart.Click(UIDefine.Name.BallGeXingHua, "Panel/BallPanel/CoinButton");
+            Assert.Equal(owned + 1, Model.HaveBall.Count);
+            GameStart.Click(UIDefine.Name.BallGeXingHua, "Panel/Close");
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallGeXingHua));
+        }
+
+        [Fact]
+        public void UnlockingAndBuildingATableSpendsGoldAndAddsAPart()
+        {
+            GameStart.Ensure();
+            Model.Level = Model.UnlockTable[2];
+            Model.Gold = 1000;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/ChangeTable");
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallTable));
+
+            GameStart.Click(UIDefine.Name.BallTable, "SkinBar/Buttons/Skin2");
+            GameStart.Click(UIDefine.Name.BallTable, "ButtomButtons/Unlock");
+            Assert.False(Model.TableDatas[2].IsLocked());
+            // 解锁后再选一次这张桌子,才出现建造按钮
+            GameStart.Click(UIDefine.Name.BallTable, "SkinBar/Buttons/Skin2");
+            int progress = Model.TableDatas[2].progress;
+            GameStart.Click(UIDefine.Name.BallTable, "ButtomButtons/Build/buy");
+            Assert.True(Model.TableDatas[2].progress > progress);
+            Assert.True(Model.Gold < 1000);
+
+            GameStart.Click(UIDefine.Name.BallTable, "ButtomButtons/Build/Use");
+            Assert.Equal(2, Model.SelectTable);
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallMain));
+        }
+
+        [Fact]
+        public void TurntableSpinUsesADailyTimeAndGivesWhatItStopsOn()
+        {
+            GameStart.Ensure();
+            int remain = Model.RemainTimesTurntable;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Turn");
+
+            // 转盘按权重随机停下;定下种子,让它停在一个物品格上(红包格另开红包弹窗)
+            UnityEngine.Random.InitState(7);
+            GameStart.Click(UIDefine.Name.Turntable, "Panel/StartTurn");
+            // 看完视频(替身 2 秒),转盘转完
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess), 1200);
+            Assert.Equal(remain - 1, Model.RemainTimesTurntable);
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess));
+            GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+            GameStart.Click(UIDefine.Name.Turntable, "Panel/Close");
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.Turntable));
+        }
+    }
+}
