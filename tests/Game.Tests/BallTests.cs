@@ -1,6 +1,10 @@
+using System.Linq;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Ball;
+using com.bribevex.Context.Game3D;
+using com.bribevex.Context.Game3D.constants;
 using com.bribevex.Context.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -58,8 +62,10 @@ namespace Game.Tests
             Assert.True(Model.TableDatas[2].progress > progress);
             Assert.True(Model.Gold < 1000);
 
-            GameStart.Click(UIDefine.Name.BallTable, "ButtomButtons/Build/Use");
-            Assert.Equal(2, Model.SelectTable);
+            // 返回:仍用原来的桌子
+            int selected = Model.SelectTable;
+            GameStart.Click(UIDefine.Name.BallTable, "Back");
+            Assert.Equal(selected, Model.SelectTable);
             Assert.True(UIModel.IsUIActive(UIDefine.Name.BallMain));
         }
 
@@ -80,6 +86,32 @@ namespace Game.Tests
             GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
             GameStart.Click(UIDefine.Name.Turntable, "Panel/Close");
             Assert.False(UIModel.IsUIActive(UIDefine.Name.Turntable));
+        }
+
+        [Fact]
+        public void CastBallMergesWithTheSameNumberAndAdvancesTheLevel()
+        {
+            GameStart.Ensure();
+            int progress = Model.Progress;
+            // 对准桌上同数或彩色的球:按下时手指相对发射球的屏幕方向就是瞄准角,松开即发射(value 是 2 的幂次)
+            int value = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>().value;
+            BallControl target = TableBalls().First(ball => !ball.isNewBall && (ball.value == value || ball.ballType == BallType.color));
+            Vector3 from = Object.FindObjectOfType<ArrowControl>().transform.position;
+            Vector3 screenFrom = Camera.main.WorldToScreenPoint(from);
+            float dx = (target.transform.position.x - from.x) / (target.transform.position.z - from.z);
+            Input.SetMousePosition(new Vector3(screenFrom.x + 100f * dx, screenFrom.y + 100f, 0f));
+            Input.SetMouseButton(0, true);
+            GameStart.RunFrames(1);
+            Input.SetMouseButton(0, false);
+            GameStart.RunFrames(180);
+
+            Assert.Contains(TableBalls(), ball => ball.value == value + 1);
+            Assert.Equal(progress + 1, Model.Progress);
+        }
+
+        private static BallControl[] TableBalls()
+        {
+            return Object.FindObjectsOfType<BallControl>().Where(ball => ball.transform.parent.name == "BallContainer").ToArray();
         }
     }
 }

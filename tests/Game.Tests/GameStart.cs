@@ -45,7 +45,12 @@ namespace Game.Tests
         // 点击已打开界面上的一个物体,在下一帧的 Update 里送达,如 example 的 click
         internal static void Click(UIDefine.Name ui, string path)
         {
-            GameObject go = Singleton<UIModel>.Instance.GetActiveUI(ui).Transform.Find(path).gameObject;
+            Click(Singleton<UIModel>.Instance.GetActiveUI(ui).Transform, path);
+        }
+
+        internal static void Click(Transform root, string path)
+        {
+            GameObject go = root.Find(path).gameObject;
             bool taken = false;
             EngineLoop.Post(() => taken = EventSystem.SimulateClick(go));
             RunFrames(2);
