@@ -4,6 +4,7 @@ using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D;
 using com.bribevex.Context.Game3D.constants;
 using com.bribevex.Context.UI;
+using com.bribevex.SDK.RedPacket;
 using UnityEngine;
 using Xunit;
 
@@ -93,7 +94,7 @@ namespace Game.Tests
         {
             GameStart.Ensure();
             int progress = Model.Progress;
-            // 对准桌上同数或彩色的球:按下时手指相对发射球的屏幕方向就是瞄准角,松开即发射(value 是 2 的幂次)
+            // 对准桌上同数或彩色的球发射:按下时手指相对发射球的屏幕方向就是瞄准角,松开即发射(value 是 2 的幂次)
             int value = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>().value;
             BallControl target = TableBalls().First(ball => !ball.isNewBall && (ball.value == value || ball.ballType == BallType.color));
             Vector3 from = Object.FindObjectOfType<ArrowControl>().transform.position;
@@ -107,6 +108,33 @@ namespace Game.Tests
 
             Assert.Contains(TableBalls(), ball => ball.value == value + 1);
             Assert.Equal(progress + 1, Model.Progress);
+        }
+
+        [Fact]
+        public void FillingTheLevelOpensTheLevelUpGiftsAndContinuesOnTheNextLevel()
+        {
+            GameStart.Ensure();
+            int level = Model.Level;
+            // 合球时 BallControl 所做的:进度加一,满了升级
+            Model.Progress = Model.GetLevelBallExp() - 1;
+            Model.SavePrgress(++Model.Progress);
+            Assert.Equal(level + 1, Model.Level);
+            // 有红包可领时先弹红包,关掉后才是升级界面
+            Transform envelope = RedPacketManager.Instance.transform.Find("RedEnvelope");
+            if (envelope.Find("WaitOpen").gameObject.activeSelf)
+            {
+                GameStart.Click(envelope, "WaitOpen/Close");
+            }
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallLevelUp), 120);
+
+            int gold = Model.Gold;
+            GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/GiftInfo/Gift0");
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess));
+            Assert.Equal(gold + 20, Model.Gold);
+            GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+            GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/ContinueGame");
+            GameStart.RunUntil(() => !UIModel.IsUIActive(UIDefine.Name.BallLevelUp), 120);
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallLevelUp));
         }
 
         private static BallControl[] TableBalls()
