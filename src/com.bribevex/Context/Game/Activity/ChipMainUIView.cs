@@ -65,10 +65,11 @@ namespace com.bribevex.Context.Game.Activity
         }
 
         /// <summary>
-        /// 刷新签到：第 0..lastSignedDayIndex 天已签，今天签过就藏起签到按钮
+        /// 刷新签到：第 0..lastSignedDayIndex 天已签，今天签过就藏起签到按钮；每签一天多一次抽奖
         /// </summary>
         public void RefreshSign(int lastSignedDayIndex)
         {
+            Model.SetChouJiangNums();
             for (int i = 0; i < SignedMarks.Length; i++)
             {
                 GameObjectHelper.SetActiveSilent(SignedMarks[i], i <= lastSignedDayIndex);

@@ -1,0 +1,46 @@
+using com.bribevex.Common;
+using com.bribevex.Context.Game.Activity;
+using com.bribevex.Context.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    // 话费活动:签到和抽奖都由服务器替身定结果
+    public class ActivityTests
+    {
+        private static ActivityModel Model
+        {
+            get { return Singleton<ActivityModel>.Instance; }
+        }
+
+        private static UIModel UIModel
+        {
+            get { return Singleton<UIModel>.Instance; }
+        }
+
+        [Fact]
+        public void SigningInGivesPhoneChipsAndADrawThatTheLotteryUses()
+        {
+            GameStart.Ensure();
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Phone/Phone");
+            int chips = Model.PhoneChip;
+
+            GameStart.Click(UIDefine.Name.ChipMain, "Panel/Sign/SignButton");
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess), 600);
+            Assert.Equal(1, Model.phoneSignDay);
+            Assert.True(Model.PhoneChip > chips);
+            Assert.True(UIModel.GetActiveUI(UIDefine.Name.ChipMain).Transform.Find("Panel/Sign/Day0/Signed").gameObject.activeSelf);
+            GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+            Assert.Equal(1, Model.HaveChouJiangTimes);
+
+            // 服务器定下格子,转盘转到那里,弹出获得界面
+            GameStart.Click(UIDefine.Name.ChipMain, "Panel/Lottery/Draw");
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess), 1200);
+            Assert.Equal(1, Model.phoneDrawCount);
+            Assert.Equal(0, Model.HaveChouJiangTimes);
+            GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+            GameStart.Click(UIDefine.Name.ChipMain, "Panel/Close");
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.ChipMain));
+        }
+    }
+}
