@@ -1,4 +1,5 @@
 using System.Linq;
+using com.bribevex;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D;
@@ -94,17 +95,19 @@ namespace Game.Tests
         {
             GameStart.Ensure();
             int progress = Model.Progress;
-            // 对准桌上同数或彩色的球发射:按下时手指相对发射球的屏幕方向就是瞄准角,松开即发射(value 是 2 的幂次)
-            int value = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>().value;
-            BallControl target = TableBalls().First(ball => !ball.isNewBall && (ball.value == value || ball.ballType == BallType.color));
-            Vector3 from = Object.FindObjectOfType<ArrowControl>().transform.position;
-            Vector3 screenFrom = Camera.main.WorldToScreenPoint(from);
-            float dx = (target.transform.position.x - from.x) / (target.transform.position.z - from.z);
-            Input.SetMousePosition(new Vector3(screenFrom.x + 100f * dx, screenFrom.y + 100f, 0f));
-            Input.SetMouseButton(0, true);
-            GameStart.RunFrames(1);
-            Input.SetMouseButton(0, false);
-            GameStart.RunFrames(180);
+            // 桌上至少有一个球;等着发射的球定成它的数,对准它发射(value 是 2 的幂次)
+            if (!TableBalls().Any(ball => !ball.isNewBall))
+            {
+                CastAt(new Vector3(0f, 0f, 3f));
+            }
+            BallControl target = TableBalls().First(ball => !ball.isNewBall);
+            BallControl waiting = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>();
+            if (target.ballType != BallType.color)
+            {
+                waiting.setValue(target.value, false);
+            }
+            int value = waiting.value;
+            CastAt(target.transform.position);
 
             Assert.Contains(TableBalls(), ball => ball.value == value + 1);
             Assert.Equal(progress + 1, Model.Progress);
@@ -135,6 +138,67 @@ namespace Game.Tests
             GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/ContinueGame");
             GameStart.RunUntil(() => !UIModel.IsUIActive(UIDefine.Name.BallLevelUp), 120);
             Assert.False(UIModel.IsUIActive(UIDefine.Name.BallLevelUp));
+        }
+
+        [Fact]
+        public void RestartAfterItsVideoClearsTheTable()
+        {
+            GameStart.Ensure();
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Restart");
+            GameStart.Click(UIDefine.Name.BallRestart, "Panel/Start");
+            GameStart.RunUntil(() => !UIModel.IsUIActive(UIDefine.Name.BallRestart), 300);
+
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallRestart));
+            Assert.Empty(Model.BallDatas);
+            Assert.All(TableBalls(), ball => Assert.True(ball.isNewBall));
+        }
+
+        [Fact]
+        public void AFullTableEndsTheGameAndRestartStartsAfresh()
+        {
+            GameStart.Ensure();
+            // 桌上的球由 Game3DControl.SetTableDatas 记下;满了就结束
+            Model.CurrentScore = 12;
+            Model.BallDatas = Enumerable.Range(0, Model.BallNumsLimit).Select(i => new BallData(1, 0f, 0f, i)).ToList();
+            Model.SaveBallData();
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallEnd));
+            // 流光走过之后才露出重新开始
+            Transform end = UIModel.GetActiveUI(UIDefine.Name.BallEnd).Transform;
+            GameStart.RunFrames(2);
+            GameStart.RunUntil(() => end.Find("Panel/Restart").gameObject.activeSelf, 600);
+            Assert.Equal("12", end.Find("Panel/LevelInfo/Text/Score/Value").GetComponent<UnityEngine.UI.Text>().text);
+
+            GameStart.Click(UIDefine.Name.BallEnd, "Panel/Restart");
+            GameStart.RunUntil(() => !UIModel.IsUIActive(UIDefine.Name.BallEnd), 300);
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallEnd));
+            Assert.Equal(0, Model.CurrentScore);
+            Assert.Empty(Model.BallDatas);
+        }
+
+        [Fact]
+        public void SettingsToggleTheSoundAndKeepIt()
+        {
+            GameStart.Ensure();
+            bool on = ManagerMediator.GameRecord.System.IsSoundEffectOn;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Setting");
+
+            GameStart.Click(UIDefine.Name.BallSetting, "Panel/Music");
+            Assert.Equal(!on, ManagerMediator.GameRecord.System.IsSoundEffectOn);
+            GameStart.Click(UIDefine.Name.BallSetting, "Panel/close");
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallSetting));
+        }
+
+        // 按下时手指相对发射球的屏幕方向就是瞄准角,松开即发射
+        private static void CastAt(Vector3 position)
+        {
+            Vector3 from = Object.FindObjectOfType<ArrowControl>().transform.position;
+            Vector3 screenFrom = Camera.main.WorldToScreenPoint(from);
+            float dx = (position.x - from.x) / (position.z - from.z);
+            Input.SetMousePosition(new Vector3(screenFrom.x + 100f * dx, screenFrom.y + 100f, 0f));
+            Input.SetMouseButton(0, true);
+            GameStart.RunFrames(1);
+            Input.SetMouseButton(0, false);
+            GameStart.RunFrames(180);
         }
 
         private static BallControl[] TableBalls()
