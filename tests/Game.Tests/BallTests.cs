@@ -94,6 +94,8 @@ namespace Game.Tests
         public void CastBallMergesWithTheSameNumberAndAdvancesTheLevel()
         {
             GameStart.Ensure();
+            // 离升级还远,合球只加进度
+            Model.Progress = 0;
             int progress = Model.Progress;
             // 桌上至少有一个球;等着发射的球定成它的数,对准它发射(value 是 2 的幂次)
             if (!TableBalls().Any(ball => !ball.isNewBall))
@@ -111,6 +113,43 @@ namespace Game.Tests
 
             Assert.Contains(TableBalls(), ball => ball.value == value + 1);
             Assert.Equal(progress + 1, Model.Progress);
+        }
+
+        [Fact]
+        public void MergingUpToTheTargetNumberOpensTheTreasureAndGoesToTheNextLevel()
+        {
+            GameStart.Ensure();
+            Game3DModelLocator locator = Singleton<Game3DModelLocator>.Instance;
+            int target = locator.level;
+            int gold = Model.Gold;
+            Model.Progress = 0;
+            // 桌上一个球和等着的球都差一步到目标数
+            if (!TableBalls().Any(ball => !ball.isNewBall && ball.ballType == BallType.normal))
+            {
+                CastAt(new Vector3(0f, 0f, 3f));
+            }
+            BallControl onTable = TableBalls().First(ball => !ball.isNewBall && ball.ballType == BallType.normal);
+            onTable.setValue(target - 1, false);
+            locator.waitBall.GetComponent<BallControl>().setValue(target - 1, false);
+            CastAt(onTable.transform.position);
+            Assert.True(Model.IsSuccess);
+
+            // 宝箱开出 20 金币,随后进入下一关;有红包时先弹红包,否则弹金币奖励
+            GameStart.RunUntil(() => locator.level == target + 1, 900);
+            Assert.Equal(target + 1, locator.level);
+            Assert.Equal(target + 1, Model.CurrentNum);
+            Assert.Equal(gold + 20, Model.Gold);
+            Transform envelope = RedPacketManager.Instance.transform.Find("RedEnvelope");
+            Assert.True(envelope.Find("WaitOpen").gameObject.activeSelf || UIModel.IsUIActive(UIDefine.Name.BallReward));
+            if (UIModel.IsUIActive(UIDefine.Name.BallReward))
+            {
+                GameStart.Click(UIDefine.Name.BallReward, "Panel/Close");
+                Assert.Equal(gold + 40, Model.Gold);
+            }
+            else
+            {
+                GameStart.Click(envelope, "WaitOpen/Close");
+            }
         }
 
         [Fact]

@@ -2,8 +2,10 @@ using System;
 using System.IO;
 using System.Net;
 using System.Threading;
+using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game;
+using com.bribevex.Context.Game3D;
 using com.bribevex.Context.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
@@ -16,15 +18,17 @@ namespace Game.Tests
     {
         internal static void Ensure()
         {
-            if (null != GameRoot.Instance)
+            if (null == GameRoot.Instance)
             {
-                return;
+                StartServer();
+                Example.Scene.Build();
+                RunUntil(() => Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.BallMain), 1000);
+                // 主界面初始化广告 SDK,视频加载要 1 秒
+                RunFrames(90);
             }
-            StartServer();
-            Example.Scene.Build();
-            RunUntil(() => Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.BallMain), 1000);
-            // 主界面初始化广告 SDK,视频加载要 1 秒
-            RunFrames(90);
+            // 每个测试从平静的桌面开始:过关动画放完,有等着发射的球,视频已加载
+            Game3DModelLocator locator = Singleton<Game3DModelLocator>.Instance;
+            RunUntil(() => !locator.isSuccess && null != locator.waitBall && IdiomSDKManager.isVideoReady(), 900);
         }
 
         // 帧按固定步长走;服务器的回复要真实时间,所以每帧稍等

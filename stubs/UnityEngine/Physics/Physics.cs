@@ -363,10 +363,11 @@ namespace UnityEngine
         }
 
         // To the collider's object and, if different, to its Rigidbody's object; a trigger message carries
-        // the other collider, a collision message a Collision about the other body.
+        // the other collider, a collision message a Collision about the other body. A collider whose object an earlier
+        // message of the same step deactivated has left the scene: its contacts are not reported.
         private static void Deliver(Collider self, Collider other, Vector3 relativeVelocity, string message, bool trigger)
         {
-            if (self == null || other == null)
+            if (self == null || other == null || !self.gameObject.activeInHierarchy || !other.gameObject.activeInHierarchy)
             {
                 return;
             }
