@@ -97,22 +97,49 @@ namespace Game.Tests
             // 离升级还远,合球只加进度
             Model.Progress = 0;
             int progress = Model.Progress;
-            // 桌上至少有一个球;等着发射的球定成它的数,对准它发射(value 是 2 的幂次)
-            if (!TableBalls().Any(ball => !ball.isNewBall))
-            {
-                CastAt(new Vector3(0f, 0f, 3f));
-            }
-            BallControl target = TableBalls().First(ball => !ball.isNewBall);
-            BallControl waiting = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>();
-            if (target.ballType != BallType.color)
-            {
-                waiting.setValue(target.value, false);
-            }
-            int value = waiting.value;
+            // 等着发射的球定成桌上一个球的数,对准它发射(value 是 2 的幂次)
+            BallControl target = ABallOnTheTable();
+            int value = target.value;
+            Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>().setValue(value, false);
             CastAt(target.transform.position);
 
             Assert.Contains(TableBalls(), ball => ball.value == value + 1);
             Assert.Equal(progress + 1, Model.Progress);
+        }
+
+        [Fact]
+        public void AColourBallFromTheItemMergesWithAnyNumber()
+        {
+            GameStart.Ensure();
+            Model.Progress = 0;
+            BallControl target = ABallOnTheTable();
+            int value = target.value;
+            Model.ColorBall = 1;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/ColorBall");
+            Assert.Equal(0, Model.ColorBall);
+            BallControl colour = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>();
+            Assert.Equal(BallType.color, colour.ballType);
+
+            CastAt(target.transform.position);
+            Assert.True(colour == null);
+            Assert.Equal(value + 1, target.value);
+        }
+
+        [Fact]
+        public void ABombFromTheItemClearsTheSmallBallsItHits()
+        {
+            GameStart.Ensure();
+            BallControl target = ABallOnTheTable();
+            target.setValue(Singleton<Game3DModelLocator>.Instance.numberFrom, false);
+            Model.Boom = 1;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Boom");
+            Assert.Equal(0, Model.Boom);
+            BallControl bomb = Singleton<Game3DModelLocator>.Instance.waitBall.GetComponent<BallControl>();
+            Assert.Equal(BallType.bomb, bomb.ballType);
+
+            CastAt(target.transform.position);
+            Assert.True(bomb == null);
+            Assert.True(target == null);
         }
 
         [Fact]
@@ -124,11 +151,7 @@ namespace Game.Tests
             int gold = Model.Gold;
             Model.Progress = 0;
             // 桌上一个球和等着的球都差一步到目标数
-            if (!TableBalls().Any(ball => !ball.isNewBall && ball.ballType == BallType.normal))
-            {
-                CastAt(new Vector3(0f, 0f, 3f));
-            }
-            BallControl onTable = TableBalls().First(ball => !ball.isNewBall && ball.ballType == BallType.normal);
+            BallControl onTable = ABallOnTheTable();
             onTable.setValue(target - 1, false);
             locator.waitBall.GetComponent<BallControl>().setValue(target - 1, false);
             CastAt(onTable.transform.position);
@@ -225,6 +248,16 @@ namespace Game.Tests
             Assert.Equal(!on, ManagerMediator.GameRecord.System.IsSoundEffectOn);
             GameStart.Click(UIDefine.Name.BallSetting, "Panel/close");
             Assert.False(UIModel.IsUIActive(UIDefine.Name.BallSetting));
+        }
+
+        // 桌上一个普通的球;没有就先发射一个
+        private static BallControl ABallOnTheTable()
+        {
+            if (!TableBalls().Any(ball => !ball.isNewBall && ball.ballType == BallType.normal))
+            {
+                CastAt(new Vector3(0f, 0f, 3f));
+            }
+            return TableBalls().First(ball => !ball.isNewBall && ball.ballType == BallType.normal);
         }
 
         // 按下时手指相对发射球的屏幕方向就是瞄准角,松开即发射
