@@ -16,6 +16,8 @@ namespace Game.Tests
     // 整个游戏在进程里只启动一次,如 README 的启动:服务器替身、example 的启动场景,直到主界面打开
     internal static class GameStart
     {
+        internal static readonly string ServerDataDir = Path.Combine(Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH"), "server");
+
         internal static void Ensure()
         {
             if (null == GameRoot.Instance)
@@ -64,12 +66,11 @@ namespace Game.Tests
         // 服务器替身,在 AppInfoConfig 的地址上;那里已有一个在听时由它回答
         private static void StartServer()
         {
-            string dataDir = Path.Combine(Environment.GetEnvironmentVariable("UNITY_PERSISTENT_DATA_PATH"), "server");
             Thread server = new Thread(() =>
             {
                 try
                 {
-                    RedPacketServer.Program.Main(new[] { "--data", dataDir });
+                    RedPacketServer.Program.Main(new[] { "--data", ServerDataDir });
                 }
                 catch (HttpListenerException)
                 {

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using com.bribevex.Common;
 using com.bribevex.Context;
 using com.bribevex.Context.Game;
@@ -43,6 +44,10 @@ namespace Game.Tests
             // 红包初始化等服务器的 redPackInfo,之后 PHONE_INIT 的回复打开主界面
             Assert.True(com.bribevex.SDK.RedPacket.RedPacketManager.IsInitSuccess);
             Assert.True(Singleton<UIModel>.Instance.IsUIActive(UIDefine.Name.BallMain));
+            // 启动时上传日志:服务器替身收下压缩的日志
+            string logs = Path.Combine(GameStart.ServerDataDir, "logs");
+            GameStart.RunUntil(() => Directory.Exists(logs) && Directory.GetFiles(logs, "*.zip", SearchOption.AllDirectories).Length > 0, 600);
+            Assert.NotEmpty(Directory.GetFiles(logs, "*.zip", SearchOption.AllDirectories));
         }
     }
 }
