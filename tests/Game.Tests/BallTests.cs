@@ -91,6 +91,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EveryFifthSpinOpensTheTurntableChestOnce()
+        {
+            GameStart.Ensure();
+            Model.TurntableTimes = 5;
+            Model.TurntableRewardTimes = 0;
+            int gold = Model.Gold;
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Turn");
+            Transform turntable = UIModel.GetActiveUI(UIDefine.Name.Turntable).Transform;
+            Assert.True(turntable.Find("Panel/LeiJi/Button/LingQu").gameObject.activeSelf);
+
+            GameStart.Click(UIDefine.Name.Turntable, "Panel/LeiJi/Button/LingQu");
+            Assert.Equal(gold + 500, Model.Gold);
+            Assert.Equal(1, Model.TurntableRewardTimes);
+            GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+            Assert.False(turntable.Find("Panel/LeiJi/Button/LingQu").gameObject.activeSelf);
+            GameStart.Click(UIDefine.Name.Turntable, "Panel/Close");
+        }
+
+        [Fact]
         public void CastBallMergesWithTheSameNumberAndAdvancesTheLevel()
         {
             GameStart.Ensure();
