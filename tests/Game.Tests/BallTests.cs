@@ -199,17 +199,8 @@ namespace Game.Tests
         {
             GameStart.Ensure();
             int level = Model.Level;
-            // 合球时 BallControl 所做的:进度加一,满了升级
-            Model.Progress = Model.GetLevelBallExp() - 1;
-            Model.SavePrgress(++Model.Progress);
+            FillTheLevel();
             Assert.Equal(level + 1, Model.Level);
-            // 有红包可领时先弹红包,关掉后才是升级界面
-            Transform envelope = RedPacketManager.Instance.transform.Find("RedEnvelope");
-            if (envelope.Find("WaitOpen").gameObject.activeSelf)
-            {
-                GameStart.Click(envelope, "WaitOpen/Close");
-            }
-            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallLevelUp), 120);
 
             int gold = Model.Gold;
             GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/GiftInfo/Gift0");
@@ -267,6 +258,38 @@ namespace Game.Tests
             Assert.Equal(!on, ManagerMediator.GameRecord.System.IsSoundEffectOn);
             GameStart.Click(UIDefine.Name.BallSetting, "Panel/close");
             Assert.False(UIModel.IsUIActive(UIDefine.Name.BallSetting));
+        }
+
+        [Fact]
+        public void ReachingATablesLevelOpensItToUnlock()
+        {
+            GameStart.Ensure();
+            Model.Level = Model.UnlockTable[3] - 1;
+            Assert.True(Model.TableDatas[3].IsLocked());
+            FillTheLevel();
+            GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/ContinueGame");
+            // 插屏广告(替身 1 秒)之后
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallTable), 300);
+
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallTable));
+            Assert.Equal(3, Model.PreviewTable);
+            Transform table = UIModel.GetActiveUI(UIDefine.Name.BallTable).Transform;
+            Assert.True(table.Find("ButtomButtons/Unlock").gameObject.activeSelf);
+            GameStart.Click(UIDefine.Name.BallTable, "Back");
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallMain));
+        }
+
+        // 合球时 BallControl 所做的:进度加一,满了升级;有红包可领时先弹红包,关掉后才是升级界面
+        private static void FillTheLevel()
+        {
+            Model.Progress = Model.GetLevelBallExp() - 1;
+            Model.SavePrgress(++Model.Progress);
+            Transform envelope = RedPacketManager.Instance.transform.Find("RedEnvelope");
+            if (envelope.Find("WaitOpen").gameObject.activeSelf)
+            {
+                GameStart.Click(envelope, "WaitOpen/Close");
+            }
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallLevelUp), 120);
         }
 
         // 桌上一个普通的球;没有就先发射一个
