@@ -75,6 +75,8 @@ namespace Game.Tests
         public void TurntableSpinUsesADailyTimeAndGivesWhatItStopsOn()
         {
             GameStart.Ensure();
+            // 每三次转盘才可能转出红包,这是第一次
+            Model.TurntableTimes = 0;
             int remain = Model.RemainTimesTurntable;
             GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Turn");
 
@@ -169,6 +171,9 @@ namespace Game.Tests
             int target = locator.level;
             int gold = Model.Gold;
             Model.Progress = 0;
+            // 没有红包可领时,过关弹出金币奖励(服务器那边的红包留到测试之后)
+            bool redCash = RedPacketManager.Instance.isHaveRedCash;
+            RedPacketManager.Instance.isHaveRedCash = false;
             // 桌上一个球和等着的球都差一步到目标数
             BallControl onTable = ABallOnTheTable();
             onTable.setValue(target - 1, false);
@@ -176,22 +181,15 @@ namespace Game.Tests
             CastAt(onTable.transform.position);
             Assert.True(Model.IsSuccess);
 
-            // 宝箱开出 20 金币,随后进入下一关;有红包时先弹红包,否则弹金币奖励
+            // 宝箱开出 20 金币,随后进入下一关
             GameStart.RunUntil(() => locator.level == target + 1, 900);
             Assert.Equal(target + 1, locator.level);
             Assert.Equal(target + 1, Model.CurrentNum);
             Assert.Equal(gold + 20, Model.Gold);
-            Transform envelope = RedPacketManager.Instance.transform.Find("RedEnvelope");
-            Assert.True(envelope.Find("WaitOpen").gameObject.activeSelf || UIModel.IsUIActive(UIDefine.Name.BallReward));
-            if (UIModel.IsUIActive(UIDefine.Name.BallReward))
-            {
-                GameStart.Click(UIDefine.Name.BallReward, "Panel/Close");
-                Assert.Equal(gold + 40, Model.Gold);
-            }
-            else
-            {
-                GameStart.Click(envelope, "WaitOpen/Close");
-            }
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallReward));
+            GameStart.Click(UIDefine.Name.BallReward, "Panel/Close");
+            Assert.Equal(gold + 40, Model.Gold);
+            RedPacketManager.Instance.isHaveRedCash = redCash;
         }
 
         [Fact]
