@@ -22,19 +22,6 @@ namespace Game.Tests
             get { return Singleton<UISignalManager>.Instance; }
         }
 
-        private static void StartUI()
-        {
-            GameStart.Ensure();
-        }
-
-        private static void RunFrames(int count)
-        {
-            for (int i = 0; i < count; i++)
-            {
-                EngineLoop.RunFrame();
-            }
-        }
-
         private static void OpenExitMessageBox(Action confirm)
         {
             if (UIModel.IsUIActive(UIDefine.Name.MessageBox3))
@@ -43,14 +30,14 @@ namespace Game.Tests
             }
             UISignalManager.OpenMessageBoxSignal.Dispatch(new OpenMessageBoxCommand.CommandParam(MessageBoxDictType.ExitTishi,
                 confirm, null, "提示", "确定要退出游戏吗？", "", "确定", "取消"));
-            RunFrames(2);
+            GameStart.RunFrames(2);
         }
 
         [Fact]
         public void StartedUIContextRunsItsStartCommandOnce()
         {
-            StartUI();
-            RunFrames(2);
+            GameStart.Ensure();
+            GameStart.RunFrames(2);
 
             int uiCanvasCount = 0;
             foreach (Transform child in UIModel.UICanvasGo.transform)
@@ -65,7 +52,7 @@ namespace Game.Tests
         [Fact]
         public void MessageBoxConfirmRunsTheActionOnceAndClosesTheBox()
         {
-            StartUI();
+            GameStart.Ensure();
             int confirmed = 0;
             OpenExitMessageBox(() => confirmed++);
 
@@ -82,7 +69,7 @@ namespace Game.Tests
         [Fact]
         public void CloseUISignalClosesTheNamedScreen()
         {
-            StartUI();
+            GameStart.Ensure();
             OpenExitMessageBox(null);
             Assert.True(UIModel.IsUIActive(UIDefine.Name.MessageBox3));
 
@@ -94,21 +81,21 @@ namespace Game.Tests
         [Fact]
         public void PromptShowsItsTextForAWhile()
         {
-            StartUI();
+            GameStart.Ensure();
             string content = "提示 " + Guid.NewGuid();
 
             UISignalManager.ShowPromptSignal.Dispatch(content);
             EngineLoop.RunFrame();
             Assert.Contains(UnityEngine.Object.FindObjectsOfType<Text>(), text => text.text == content);
 
-            RunFrames(180);
+            GameStart.RunFrames(180);
             Assert.DoesNotContain(UnityEngine.Object.FindObjectsOfType<Text>(), text => text.text == content);
         }
 
         [Fact]
         public void OpeningAScreenWithoutConfigLogsAndOpensNothing()
         {
-            StartUI();
+            GameStart.Ensure();
             int activeCount = UIModel.ActiveUIViews.Count;
             var log = new StringWriter();
             var console = Console.Out;
