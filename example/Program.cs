@@ -91,6 +91,28 @@ namespace Example
                 case "click":
                     Click(rest);
                     return;
+                case "key":
+                    KeyCode key;
+                    if (Enum.TryParse(rest, out key))
+                    {
+                        // Down for one frame, as a phone's back key.
+                        Input.SetKey(key, true);
+                        Input.SetKey(key, false);
+                        return;
+                    }
+                    break;
+                case "type":
+                    Type(rest);
+                    return;
+                case "background":
+                    // What Unity sends on Android when the app leaves the screen, and when it comes back.
+                    EngineLoop.SendApplicationFocus(false);
+                    EngineLoop.SendApplicationPause(true);
+                    return;
+                case "foreground":
+                    EngineLoop.SendApplicationPause(false);
+                    EngineLoop.SendApplicationFocus(true);
+                    return;
                 case "press":
                 case "release":
                     if (TryPoint(rest, out x, out y))
@@ -114,7 +136,7 @@ namespace Example
                     Application.Quit();
                     return;
             }
-            Console.Error.WriteLine("commands: click PATH | press X Y | release X Y | wait SECONDS | screen | quit");
+            Console.Error.WriteLine("commands: click PATH | key NAME | type PATH TEXT | press X Y | release X Y | wait SECONDS | background | foreground | screen | quit");
         }
 
         private static bool TryPoint(string text, out float x, out float y)
@@ -127,8 +149,8 @@ namespace Example
                 && float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y);
         }
 
-        // A click on the active object whose path ends with the given path (the last one in hierarchy order, the one on top).
-        private static void Click(string path)
+        // The active object whose path ends with the given path (the last one in hierarchy order, the one on top).
+        private static Transform Find(string path)
         {
             Transform target = null;
             foreach (Transform t in ActiveObjects())
@@ -139,6 +161,26 @@ namespace Example
                     target = t;
                 }
             }
+            return target;
+        }
+
+        // The text of the input field at PATH becomes the rest of the line, as the player's typing leaves it.
+        private static void Type(string pathAndText)
+        {
+            string[] parts = pathAndText.Split(new[] { ' ', '\t' }, 2, StringSplitOptions.RemoveEmptyEntries);
+            Transform target = parts.Length > 0 ? Find(parts[0]) : null;
+            InputField field = target != null ? target.GetComponent<InputField>() : null;
+            if (field == null)
+            {
+                Console.Out.WriteLine("type: no active input field " + pathAndText);
+                return;
+            }
+            field.text = parts.Length > 1 ? parts[1] : string.Empty;
+        }
+
+        private static void Click(string path)
+        {
+            Transform target = Find(path);
             if (target == null)
             {
                 Console.Out.WriteLine("click: no active object " + path);
@@ -157,7 +199,7 @@ namespace Example
             }
         }
 
-        // What is on the screen: each active UI object (and each 3D text), by path, with its text.
+        // What is on the screen: each active UI object (and each 3D text, with its screen point), by path, with its text.
         private static void PrintScreen()
         {
             Console.Out.WriteLine("--- screen at " + (s_Frame / (float)FramesPerSecond).ToString("0.00", CultureInfo.InvariantCulture) + " s");
@@ -166,10 +208,21 @@ namespace Example
                 string text = TextOf(t.gameObject);
                 if (t is RectTransform || text != null)
                 {
-                    Console.Out.WriteLine(text == null ? PathOf(t) : PathOf(t) + ": " + text);
+                    Console.Out.WriteLine(text == null ? PathOf(t) : PathOf(t) + ": " + text + ScreenPointOf(t));
                 }
             }
             Console.Out.WriteLine("---");
+        }
+
+        // " at X Y" for a 3D text, where press and release aim at it; nothing for a UI text.
+        private static string ScreenPointOf(Transform t)
+        {
+            if (t is RectTransform || Camera.main == null)
+            {
+                return string.Empty;
+            }
+            Vector3 p = Camera.main.WorldToScreenPoint(t.position);
+            return string.Format(CultureInfo.InvariantCulture, " at {0:0} {1:0}", p.x, p.y);
         }
 
         private static string TextOf(GameObject go)
