@@ -39,6 +39,10 @@ namespace Game.Tests
             Assert.Equal(1, Model.phoneDrawCount);
             Assert.Equal(0, Model.HaveChouJiangTimes);
             GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+
+            // 次数用完:只有提示
+            GameStart.Click(UIDefine.Name.ChipMain, "Panel/Lottery/Draw");
+            Assert.Contains(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>(), text => text.text == "没有抽奖次数");
             GameStart.Click(UIDefine.Name.ChipMain, "Panel/Close");
             Assert.False(UIModel.IsUIActive(UIDefine.Name.ChipMain));
         }

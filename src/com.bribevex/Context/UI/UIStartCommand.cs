@@ -30,6 +30,7 @@ namespace com.bribevex.Context.UI
             UIModel.UI3DCamera = uiCanvas.Find("UI3DCamera").GetComponent<Camera>();
             UIModel.SceneBackgroundElementView = AutoInjectUI.TouchAutoInjectUI<SceneBackgroundElementView>(uiCanvas.Find("UIBackground/SceneBackground").gameObject);
             UIModel.GuangBoColumn = uiCanvas.Find("UITop/GuangBoColumn").gameObject;
+            UIModel.TopNotice = AutoInjectUI.TouchAutoInjectUI<TopNoticeElementView>(UIModel.GuangBoColumn);
             UIModel.UIMask = uiCanvas.Find("UITop/UIMask").gameObject;
             UIModel.UIBlockRaycast = uiCanvas.Find("UITop/UIBlockRaycast").gameObject;
             UIModel.WaitServerResponse = uiCanvas.Find("UITop/WaitServerResponse").gameObject;

@@ -15,6 +15,7 @@ namespace com.bribevex.Context.Game.GuangBo
         protected override void MapBindings()
         {
             MapBindings<GuangBoSignalManager, GuangBoModel, GuangBoStartCommand>(Singleton<GuangBoSignalManager>.Instance, Singleton<GuangBoModel>.Instance);
+            CommandBinder.Bind(Singleton<GuangBoSignalManager>.Instance.CommandSignalManager.GuangBoColumnSignal).To<GuangBoColumnCommand>();
         }
     }
 }
