@@ -6,12 +6,10 @@ namespace UnityEngine
 {
     public enum KeyCode
     {
-        None = 0,
-        Backspace = 8,
-        Return = 13,
         Escape = 27,
-        Space = 32,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z
+        K = 107,
+        P = 112,
+        T = 116
     }
 
     public enum TouchPhase
@@ -110,19 +108,9 @@ namespace UnityEngine
             return s_Up.Contains(button);
         }
 
-        public static bool GetKey(KeyCode key)
-        {
-            return s_Held.Contains(1000 + (int)key);
-        }
-
         public static bool GetKeyDown(KeyCode key)
         {
             return s_Down.Contains(1000 + (int)key);
-        }
-
-        public static bool GetKeyUp(KeyCode key)
-        {
-            return s_Up.Contains(1000 + (int)key);
         }
 
         public static int touchCount

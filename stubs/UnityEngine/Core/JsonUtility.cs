@@ -46,14 +46,6 @@ namespace UnityEngine
             return JsonConvert.DeserializeObject(json, type, s_Settings);
         }
 
-        public static void FromJsonOverwrite(string json, object objectToOverwrite)
-        {
-            if (!string.IsNullOrEmpty(json))
-            {
-                JsonConvert.PopulateObject(json, objectToOverwrite, s_Settings);
-            }
-        }
-
         // Fields only: public ones and [SerializeField] private ones of serializable types; engine object references are left out.
         private sealed class UnityContractResolver : DefaultContractResolver
         {

@@ -122,10 +122,7 @@ namespace UnityEngine
     public enum ScreenOrientation
     {
         Portrait = 1,
-        PortraitUpsideDown = 2,
-        LandscapeLeft = 3,
-        LandscapeRight = 4,
-        AutoRotation = 5
+        LandscapeLeft = 3
     }
 
     public static class SleepTimeout
@@ -163,11 +160,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             Console.Out.WriteLine("[Log] " + (message ?? "Null"));
-        }
-
-        public static void LogFormat(string format, params object[] args)
-        {
-            Log(string.Format(format, args));
         }
 
         public static void LogWarning(object message)

@@ -68,16 +68,6 @@ namespace UnityEngine
             get { return rotation * Vector3.forward; }
         }
 
-        public Vector3 up
-        {
-            get { return rotation * Vector3.up; }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * Vector3.right; }
-        }
-
         // Unity's setter keeps the world position, rotation and scale.
         public Transform parent
         {
@@ -218,12 +208,6 @@ namespace UnityEngine
         {
             get { return m_SizeDelta; }
             set { m_SizeDelta = value; }
-        }
-
-        public Vector2 pivot
-        {
-            get { return m_Pivot; }
-            set { m_Pivot = value; }
         }
 
         public Vector2 anchoredPosition

@@ -17,11 +17,6 @@ namespace UnityEngine
             m_Fields.Add(new KeyValuePair<string, string>(fieldName, value ?? ""));
         }
 
-        public void AddField(string fieldName, int i)
-        {
-            AddField(fieldName, i.ToString());
-        }
-
         public void AddBinaryData(string fieldName, byte[] contents, string fileName, string mimeType)
         {
             m_Files.Add((fieldName, contents, fileName, mimeType));
@@ -94,11 +89,6 @@ namespace UnityEngine
         public string error
         {
             get { return m_Done ? m_Error : null; }
-        }
-
-        public byte[] bytes
-        {
-            get { return m_Done ? m_Bytes : new byte[0]; }
         }
 
         public string text

@@ -6,24 +6,17 @@ namespace UnityEngine
     [Flags]
     public enum RigidbodyConstraints
     {
-        None = 0,
         FreezePositionX = 2,
         FreezePositionY = 4,
         FreezePositionZ = 8,
         FreezeRotationX = 16,
-        FreezeRotationY = 32,
-        FreezeRotationZ = 64,
-        FreezePosition = 14,
-        FreezeRotation = 112,
-        FreezeAll = 126
+        FreezeRotationZ = 64
     }
 
     public enum ForceMode
     {
         Force = 0,
-        Acceleration = 5,
-        Impulse = 1,
-        VelocityChange = 2
+        Impulse = 1
     }
 
     public class Rigidbody : Component
@@ -68,8 +61,8 @@ namespace UnityEngine
             {
                 return;
             }
-            Vector3 change = mode == ForceMode.Force || mode == ForceMode.Impulse ? force * (1f / mass) : force;
-            if (mode == ForceMode.Force || mode == ForceMode.Acceleration)
+            Vector3 change = force * (1f / mass);
+            if (mode == ForceMode.Force)
             {
                 m_PendingAcceleration = m_PendingAcceleration + change;
             }

@@ -28,12 +28,6 @@ namespace UnityEngine
     {
         public float time;
         public float value;
-
-        public Keyframe(float time, float value)
-        {
-            this.time = time;
-            this.value = value;
-        }
     }
 
     [Serializable]
@@ -44,17 +38,6 @@ namespace UnityEngine
         public AnimationCurve()
         {
             keys = new Keyframe[0];
-        }
-
-        public AnimationCurve(params Keyframe[] keys)
-        {
-            this.keys = keys ?? new Keyframe[0];
-            Array.Sort(this.keys, (a, b) => a.time.CompareTo(b.time));
-        }
-
-        public static AnimationCurve Linear(float timeStart, float valueStart, float timeEnd, float valueEnd)
-        {
-            return new AnimationCurve(new Keyframe(timeStart, valueStart), new Keyframe(timeEnd, valueEnd));
         }
 
         // Straight lines between the keys, held flat before the first and after the last; 0 without keys.

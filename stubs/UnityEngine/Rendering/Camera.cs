@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (UnityEngine.Camera): nothing is drawn; a perspective camera projects points to the screen and back.
+// Stand-in for the Unity engine (UnityEngine.Camera): nothing is drawn; a perspective camera projects points to the screen.
 using System;
 
 namespace UnityEngine
@@ -42,13 +42,6 @@ namespace UnityEngine
             Vector3 p = Quaternion.Inverse(transform.rotation) * (position - transform.position);
             float h = HalfHeight * p.z;
             return new Vector3((p.x / (h * Aspect) + 1f) * 0.5f * Screen.width, (p.y / h + 1f) * 0.5f * Screen.height, p.z);
-        }
-
-        public Vector3 ScreenToWorldPoint(Vector3 position)
-        {
-            float h = HalfHeight * position.z;
-            Vector3 p = new Vector3((position.x / Screen.width * 2f - 1f) * h * Aspect, (position.y / Screen.height * 2f - 1f) * h, position.z);
-            return transform.position + transform.rotation * p;
         }
     }
 }
