@@ -7,7 +7,7 @@ namespace DG.Tweening
 {
     public enum Ease
     {
-        Linear, InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InBack, OutBack
+        InSine, OutSine, InOutSine, InQuad, OutQuad, InOutQuad, InBack, OutBack
     }
 
     public enum LoopType

@@ -50,11 +50,6 @@ namespace strange.extensions.signal.impl
             _listeners -= callback;
         }
 
-        public void RemoveAllListeners()
-        {
-            _listeners = null;
-        }
-
         public void Dispatch()
         {
             _listeners?.Invoke();
@@ -110,11 +105,6 @@ namespace strange.extensions.signal.impl
         public void RemoveListener(Action<T, U> callback)
         {
             _listeners -= callback;
-        }
-
-        public void RemoveAllListeners()
-        {
-            _listeners = null;
         }
 
         public void Dispatch(T arg1, U arg2)
