@@ -70,11 +70,7 @@ namespace com.bribevex.Context.UI
                 uiSignalManager.CloseUISignal.Dispatch(uiName);
             };
 
-            // MessageBox 按 UIParamIndex 取参数，其它消息框取 CommandParam
-            object[] showParams = UIDefine.Name.MessageBox == uiName
-                ? new object[] { param.CancelAction, param.ConfirmAction, param.TitleString, param.ContentString1, param.WarningContentString, messageBox }
-                : new object[] { param };
-            uiSignalManager.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = uiName, ShowParams = showParams });
+            uiSignalManager.OpenUISignal.Dispatch(new OpenUICommand.CommandParam { UIName = uiName, ShowParams = new object[] { param } });
         }
     }
 }
