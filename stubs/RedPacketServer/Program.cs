@@ -11,20 +11,17 @@ namespace RedPacketServer
     public static class Program
     {
         // The port of ServerBaseURL in src/Assets/Resources/Configs/AppInfoConfig.json.
-        private const int DefaultPort = 8765;
+        private const int Port = 8765;
 
-        // Usage: RedPacketServer [--port N] [--data DIR] [--min-draw CENTS]
-        // Env: REDPACKET_PORT, REDPACKET_DATA_DIR, REDPACKET_MIN_DRAW.
+        // Usage: RedPacketServer [--data DIR]
         public static void Main(string[] args)
         {
-            int port = int.Parse(Option(args, "--port", "REDPACKET_PORT", DefaultPort.ToString()));
-            string dataDir = Option(args, "--data", "REDPACKET_DATA_DIR", Path.Combine(Path.GetTempPath(), "RedPacketServer"));
-            int minDraw = int.Parse(Option(args, "--min-draw", "REDPACKET_MIN_DRAW", "3000"));
+            string dataDir = args.Length >= 2 && args[0] == "--data" ? args[1] : Path.Combine(Path.GetTempPath(), "RedPacketServer");
 
-            var store = new Store(dataDir, minDraw);
+            var store = new Store(dataDir);
             var server = new Server(store, dataDir);
             var listener = new HttpListener();
-            string prefix = "http://127.0.0.1:" + port + "/";
+            string prefix = "http://127.0.0.1:" + Port + "/";
             listener.Prefixes.Add(prefix);
             listener.Start();
             Console.WriteLine("RedPacketServer listening on " + prefix + " data " + dataDir);
@@ -41,19 +38,6 @@ namespace RedPacketServer
                     Console.WriteLine("request dropped: " + e.Message);
                 }
             }
-        }
-
-        private static string Option(string[] args, string name, string env, string fallback)
-        {
-            for (int i = 0; i + 1 < args.Length; i++)
-            {
-                if (args[i] == name)
-                {
-                    return args[i + 1];
-                }
-            }
-            string value = Environment.GetEnvironmentVariable(env);
-            return string.IsNullOrEmpty(value) ? fallback : value;
         }
     }
 

@@ -11,9 +11,6 @@ namespace RedPacketServer
         public string OrderId { get; set; }
         public long CreateTime { get; set; }
         public int Amount { get; set; }
-        public string AlipayAccount { get; set; }
-        public string RealName { get; set; }
-        public string MobilePhone { get; set; }
     }
 
     public sealed class Player
@@ -29,7 +26,6 @@ namespace RedPacketServer
         public bool Pending { get; set; }
         public string PacketDay { get; set; }
         public int PacketsToday { get; set; }
-        public int PacketsGained { get; set; }
         public List<DrawRecord> Draws { get; set; } = new List<DrawRecord>();
 
         // Phone activity: 7-day sign strip, lucky draws on DrawDay, chips.
@@ -45,6 +41,8 @@ namespace RedPacketServer
     {
         // Packets a player can get a day.
         public const int MaxPacketsPerDay = 20;
+        // The withdrawal minimum, in cents.
+        public const int MinDraw = 3000;
         // A withdrawal is "completed" (审核完成) this long after it was made.
         public const long ReviewMs = 24L * 3600 * 1000;
         // Phone chips for sign day 1..7 (the client's table phone_sign, column Num).
@@ -57,7 +55,6 @@ namespace RedPacketServer
         public const int MaxPhoneDrawsPerDay = 5;
 
         private readonly string _file;
-        private readonly int _minDraw;
         private readonly Random _random = new Random();
         private State _state;
 
@@ -68,9 +65,8 @@ namespace RedPacketServer
             public List<Player> Players { get; set; } = new List<Player>();
         }
 
-        public Store(string dataDir, int minDraw)
+        public Store(string dataDir)
         {
-            _minDraw = minDraw;
             Directory.CreateDirectory(dataDir);
             _file = Path.Combine(dataDir, "state.json");
             _state = File.Exists(_file) ? JsonSerializer.Deserialize<State>(File.ReadAllText(_file)) : new State();
@@ -129,10 +125,9 @@ namespace RedPacketServer
             {
                 return 0;
             }
-            int amount = Math.Max(1, (_minDraw - player.Balance) / 10);
+            int amount = Math.Max(1, (MinDraw - player.Balance) / 10);
             player.Balance += amount;
             player.Pending = false;
-            player.PacketsGained++;
             Save();
             return amount;
         }
@@ -140,7 +135,7 @@ namespace RedPacketServer
         // Refused (null) below the minimum, above the balance, with an empty name or account, or a phone number not of 11 digits.
         public DrawRecord Draw(Player player, long amount, string account, string name, string phone)
         {
-            if (amount <= 0 || amount < _minDraw || amount > player.Balance || account.Trim() == "" || name.Trim() == ""
+            if (amount <= 0 || amount < MinDraw || amount > player.Balance || account.Trim() == "" || name.Trim() == ""
                 || phone.Length != 11 || !long.TryParse(phone, out _))
             {
                 return null;
@@ -150,10 +145,7 @@ namespace RedPacketServer
             {
                 OrderId = DateTimeOffset.FromUnixTimeMilliseconds(now).ToLocalTime().ToString("yyyyMMddHHmmss") + _state.NextOrder++.ToString("D6"),
                 CreateTime = now,
-                Amount = (int)amount,
-                AlipayAccount = account,
-                RealName = name,
-                MobilePhone = phone
+                Amount = (int)amount
             };
             player.Balance -= record.Amount;
             player.Draws.Add(record);
