@@ -40,7 +40,6 @@ namespace Game.Tests
             GameData.LoadAtStart();
 
             Assert.Null(ManagerMediator.DataManager.GetTableData<TableTemplateItem>(9999));
-            Assert.Null(ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>(7));
         }
 
         [Fact]

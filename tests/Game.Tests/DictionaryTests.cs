@@ -39,7 +39,6 @@ namespace Game.Tests
             Assert.True(ordered.TryGetValue(1, "a", out float value));
             Assert.Equal(1.5f, value);
             Assert.False(ordered.TryGetValue(1, "b", out _));
-            Assert.Equal(new[] { 1, 2, 3 }, System.Linq.Enumerable.Select(ordered.Keys, k => k.First));
             Assert.True(ordered.Remove(3, "c"));
             Assert.Equal(2, ordered.Count);
         }

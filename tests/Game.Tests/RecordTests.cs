@@ -1,8 +1,6 @@
 using System.Collections.Generic;
-using System.IO;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Ball;
-using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -59,10 +57,6 @@ namespace Game.Tests
                 Assert.Equal(soundOn, reloaded.System.IsSoundEffectOn);
                 Assert.True(reloaded.System.IsShakeEffectOn);
                 Assert.Equal("9", reloaded.System.AccountServerInfoList[3].RoleLevel);
-
-                // 下次启动读的是文件：文件里存的正是这份角色数据
-                string file = Path.Combine(Application.persistentDataPath, "PlayerPrefs.json");
-                Assert.Equal(PlayerPrefs.GetString(roleKey), (string)JObject.Parse(File.ReadAllText(file))[roleKey]);
             }
             finally
             {

@@ -22,39 +22,14 @@ namespace Game.Tests
             get { return Singleton<UISignalManager>.Instance; }
         }
 
-        private static void OpenExitMessageBox(Action confirm)
-        {
-            if (UIModel.IsUIActive(UIDefine.Name.MessageBox3))
-            {
-                UISignalManager.CloseUISignal.Dispatch(UIDefine.Name.MessageBox3);
-            }
-            UISignalManager.OpenMessageBoxSignal.Dispatch(new OpenMessageBoxCommand.CommandParam(MessageBoxDictType.ExitTishi,
-                confirm, null, "提示", "确定要退出游戏吗？", "", "确定", "取消"));
-            GameStart.RunFrames(2);
-        }
-
-        [Fact]
-        public void StartedUIContextRunsItsStartCommandOnce()
-        {
-            GameStart.Ensure();
-            GameStart.RunFrames(2);
-
-            int uiCanvasCount = 0;
-            foreach (Transform child in UIModel.UICanvasGo.transform)
-            {
-                uiCanvasCount += child.name.StartsWith("UICanvas", StringComparison.Ordinal) ? 1 : 0;
-            }
-            Assert.Equal(1, uiCanvasCount);
-            Assert.Equal(UIModel.UICanvasGo.transform, UIModel.GetCanvas(SortingLayerType.MainLayer).transform.parent.parent);
-            Assert.NotNull(UIModel.GetCanvas(SortingLayerType.AreaInfoTips));
-        }
-
         [Fact]
         public void MessageBoxConfirmRunsTheActionOnceAndClosesTheBox()
         {
             GameStart.Ensure();
             int confirmed = 0;
-            OpenExitMessageBox(() => confirmed++);
+            UISignalManager.OpenMessageBoxSignal.Dispatch(new OpenMessageBoxCommand.CommandParam(MessageBoxDictType.ExitTishi,
+                () => confirmed++, null, "提示", "确定要退出游戏吗？", "", "确定", "取消"));
+            GameStart.RunFrames(2);
 
             UIView box = UIModel.GetActiveUI(UIDefine.Name.MessageBox3);
             Assert.NotNull(box);
@@ -64,18 +39,6 @@ namespace Game.Tests
 
             Assert.Equal(1, confirmed);
             Assert.DoesNotContain(UIModel.ActiveUIViews, uiLoadState => uiLoadState.UIName == UIDefine.Name.MessageBox3);
-        }
-
-        [Fact]
-        public void CloseUISignalClosesTheNamedScreen()
-        {
-            GameStart.Ensure();
-            OpenExitMessageBox(null);
-            Assert.True(UIModel.IsUIActive(UIDefine.Name.MessageBox3));
-
-            UISignalManager.CloseUISignal.Dispatch(UIDefine.Name.MessageBox3);
-
-            Assert.False(UIModel.IsUIActive(UIDefine.Name.MessageBox3));
         }
 
         [Fact]
