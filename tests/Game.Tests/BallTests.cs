@@ -78,6 +78,8 @@ namespace Game.Tests
             // 每三次转盘才可能转出红包,这是第一次
             Model.TurntableTimes = 0;
             int remain = Model.RemainTimesTurntable;
+            // 物品 Id 1 金币、3 彩球、4 炸弹
+            int[] owned = { Model.Gold, 0, Model.ColorBall, Model.Boom };
             GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Turn");
 
             // 转盘按权重随机停下;定下种子,让它停在一个物品格上(红包格另开红包弹窗)
@@ -88,6 +90,11 @@ namespace Game.Tests
             Assert.Equal(remain - 1, Model.RemainTimesTurntable);
             Assert.True(UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess));
             GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+            // 指针停下的那一格(每格 60 度)的物品记入
+            float angle = UIModel.GetActiveUI(UIDefine.Name.Turntable).Transform.Find("Panel/Pointer").eulerAngles.z;
+            var prize = ManagerMediator.DataManager.GetTableData<TableTemplateZhuanPan>((int)System.Math.Round((360f - angle) / 60f) % 6 + 1);
+            owned[prize.ItemId - 1] += (int)prize.Count;
+            Assert.Equal(owned, new[] { Model.Gold, 0, Model.ColorBall, Model.Boom });
             GameStart.Click(UIDefine.Name.Turntable, "Panel/Close");
             Assert.False(UIModel.IsUIActive(UIDefine.Name.Turntable));
         }
