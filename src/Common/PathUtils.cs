@@ -4044,7 +4044,7 @@ namespace com.bribevex.Common
         /// </summary>
         public static string GetPatchBundleKeyFromAssetPath(string assetPath)
         {
-            return assetPath.Replace("/", "_").Replace("\\", "_").Trim().ToLower();
+            return assetPath.Replace("%", "%25").Replace("_", "%5F").Replace("/", "_").Replace("\\", "_").Trim();
         }
 
 
@@ -4053,7 +4053,7 @@ namespace com.bribevex.Common
         /// </summary>
         public static string GetAssetPathFromPatchBundleKey(string patchBundleKey)
         {
-            return patchBundleKey.Replace("_", "/");
+            return Uri.UnescapeDataString(patchBundleKey.Replace("_", "/"));
         }
 
         /// <summary>
@@ -4394,7 +4394,7 @@ namespace com.bribevex.Common
                 if (!IsDirectory(directoryInfo.FullName))
                 {
                     LogManager.LogError("GetFilesInDirectory path is not directory : ",directoryInfo.FullName);
-                    break;
+                    continue;
                 }
                 if (!directoryInfo.Exists)
                 {
@@ -4617,7 +4617,7 @@ namespace com.bribevex.Common
                 return path;
             }
             int index = path.LastIndexOf('.');
-            if (index < 0 || index >= path.Length)
+            if (index < 0 || index >= path.Length || index < path.LastIndexOfAny(new[] { '/', '\\' }))
             {
                 return path;
             }

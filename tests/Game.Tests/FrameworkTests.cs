@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using com.bribevex;
 using Xunit;
 
@@ -22,6 +23,19 @@ namespace Game.Tests
             Assert.Equal(0, cancelled);
             ManagerMediator.TaskQueueManager.Tick(1f);
             Assert.Equal(1, ran);
+        }
+
+        [Fact]
+        public void CountdownTimerReportsTheSecondsLeft()
+        {
+            GameStart.Ensure();
+            var left = new List<int>();
+            TimerTimeManager.Instance.AddEveryDelegateToTimeCalc("TestCountdown", 10, left.Add);
+            GameStart.RunFrames(70);
+            TimerTimeManager.Instance.Tick(0);
+            TimerTimeManager.Instance.RemoveFromTimeCalc("TestCountdown");
+
+            Assert.Equal(new List<int> { 10, 9 }, left);
         }
     }
 }

@@ -153,13 +153,13 @@ namespace com.bribevex.Common
 
         public bool CheckRow(int lineIndex)
         {
-            _currentColumns[lineIndex] = 0;
-
             if (lineIndex < 0 || lineIndex >= _fieldStrings.Count)
             {
-                LogManager.LogError("table[", _fileName, "] _fieldStrings[", lineIndex, "][", _currentColumns[lineIndex], "], max row count[", _fieldStrings.Count,"]");
+                LogManager.LogError("table[", _fileName, "] _fieldStrings[", lineIndex, "], max row count[", _fieldStrings.Count,"]");
                 return false;
             }
+
+            _currentColumns[lineIndex] = 0;
 
             if (_fieldStrings[lineIndex].Count != ColumnCount)
             {

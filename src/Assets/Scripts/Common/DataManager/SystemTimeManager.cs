@@ -54,7 +54,7 @@ namespace com.bribevex.Common
         public const long InvalidTime = int.MaxValue;
         #endregion
 
-        public static readonly DateTime EpochTime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+        public static readonly DateTime EpochTime = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
         public long StartTime { get; private set; } //程序启动时间
 
@@ -129,12 +129,12 @@ namespace com.bribevex.Common
         //获取毫秒级时间
         public long GetMilliSeconds()
         {
-            return (long)((DateTime.Now.Ticks - this._beginTime.Ticks) * SecondsPerTicks * 1000);
+            return (DateTime.Now.Ticks - this._beginTime.Ticks) / (TicksPerSecond / MilliSecondsPerSecond);
         }
 
         public long GetMicroSeconds()
         {
-            return (long)((DateTime.Now.Ticks - this._beginTime.Ticks) * SecondsPerTicks * 1000000);
+            return (DateTime.Now.Ticks - this._beginTime.Ticks) / (TicksPerSecond / MicroSecondsPerSecond);
         }
 
         /// <summary>
@@ -500,6 +500,7 @@ namespace com.bribevex.Common
             }
 
             TimeSpan minTime = TimeSpan.MaxValue;
+            TimeSpan nextTime = TimeSpan.MaxValue;
 
             for (int i = 0; i < timeSpans.Count; i++)
             {
@@ -510,13 +511,14 @@ namespace com.bribevex.Common
 
                 if (IsArriveTargerTime(timeSpans[i]) == false)
                 {
-                    if (minTime > timeSpans[i])
+                    if (nextTime > timeSpans[i])
                     {
-                        minTime = timeSpans[i];
+                        nextTime = timeSpans[i];
                     }
                 }
             }
-            return minTime;
+            //今天都已到达则取最早的(明天的)
+            return nextTime != TimeSpan.MaxValue ? nextTime : minTime;
         }
 
         /// <summary>
@@ -627,12 +629,12 @@ namespace com.bribevex.Common
 
         public static DateTime ConvertUTCDateTime(long utc)
         {
-            return SystemTimeManager.EpochTime.AddMilliseconds(utc);
+            return SystemTimeManager.EpochTime.AddMilliseconds(utc).ToLocalTime();
         }
 
         public static long ConvertDateTimeToUTC(DateTime time)
         {
-            return (long)(time - SystemTimeManager.EpochTime).TotalMilliseconds;
+            return (long)(time.ToUniversalTime() - SystemTimeManager.EpochTime).TotalMilliseconds;
         }
 
         public static string GetTimeHourMinuteSecondFormat(long seconds)

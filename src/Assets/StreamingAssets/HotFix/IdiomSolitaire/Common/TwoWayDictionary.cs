@@ -85,7 +85,10 @@ namespace com.bribevex.Common
 
         public void Add(TKey key, TValue value)
         {
-            Forward.Add(key, value);
+            if (!Reverse.ContainsKey(value))
+            {
+                Forward.Add(key, value);
+            }
             Reverse.Add(value, key);
         }
 

@@ -216,7 +216,7 @@ public class TimerTimeManager : Singleton<TimerTimeManager>
 
             if (intervalKeyList[i].TimeCalcInt_Delegate != null)
             {
-                intervalKeyList[i].TimeCalcInt_Delegate(((int) intervalKeyList[i].OverTimeDuration +
+                intervalKeyList[i].TimeCalcInt_Delegate(((int) intervalKeyList[i].OverTimeDuration -
                                                          (int) GetCalcTime(intervalKeyList[i].key)));
             }
         }

@@ -114,6 +114,7 @@ namespace com.bribevex.Common
                 return values;
             }
             List<T> newValueList = new List<T>();
+            values = new List<T>(values);
             while (newValueList.Count < count)
             {
                 int index = Random(IntZero, values.Count);
@@ -148,7 +149,7 @@ namespace com.bribevex.Common
         // 判断short型数值相加是否溢出
         public static bool IsShortAddOverflow(this short a, short b)
         {
-            int r = a + b;
+            short r = (short)(a + b);
             return ((a ^ b) >= 0) & ((a ^ r) < 0);
         }
 
@@ -253,7 +254,7 @@ namespace com.bribevex.Common
         [IFix.Core.IDTagAttribute(2)]
         public static int MinMax(this int value, int left, int right)
         {
-            return (int)MinMax((float)value, (float)left, (float)right);
+            return (int)MinMax((long)value, (long)left, (long)right);
         }
 
         // 保持数值精度
