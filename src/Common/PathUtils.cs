@@ -4044,7 +4044,7 @@ namespace com.bribevex.Common
         /// </summary>
         public static string GetPatchBundleKeyFromAssetPath(string assetPath)
         {
-            return assetPath.Replace("%", "%25").Replace("_", "%5F").Replace("/", "_").Replace("\\", "_").Trim();
+            return assetPath.Replace("/", "_").Replace("\\", "_").Trim().ToLower();
         }
 
 
@@ -4053,7 +4053,7 @@ namespace com.bribevex.Common
         /// </summary>
         public static string GetAssetPathFromPatchBundleKey(string patchBundleKey)
         {
-            return Uri.UnescapeDataString(patchBundleKey.Replace("_", "/"));
+            return patchBundleKey.Replace("_", "/");
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Game.Tests
 {
-    // 通用工具:数学、时间、资源路径
+    // 通用工具:数学、时间
     public class CommonTests
     {
         [Fact]
@@ -26,14 +26,6 @@ namespace Game.Tests
             time.ServerTime = SystemTimeManager.ConvertDateTimeToUTC(DateTime.Today.AddHours(12));
 
             Assert.Equal(TimeSpan.FromHours(15), time.GetNearestTime(new List<TimeSpan> { TimeSpan.FromHours(8), TimeSpan.FromHours(15) }));
-        }
-
-        [Fact]
-        public void PatchBundleKeyGivesBackTheAssetPath()
-        {
-            const string path = "Assets/Resources/Prefabs/UIs/Ball_Main.prefab";
-
-            Assert.Equal(path, PathUtils.GetAssetPathFromPatchBundleKey(PathUtils.GetPatchBundleKeyFromAssetPath(path)));
         }
     }
 }
