@@ -78,6 +78,7 @@ namespace com.bribevex.Context.Game.Ball
             else
             {
                 IdiomSDKManager.reloadVideo();
+                CanClick_Gift2 = true;
             }
         }
         public void ShowVideoSuccess()
@@ -86,7 +87,7 @@ namespace com.bribevex.Context.Game.Ball
         }
         public void ShowVideoFail()
         {
-
+            CanClick_Gift2 = true;
         }
         public void CloseNativeAD()
         {
@@ -142,8 +143,8 @@ namespace com.bribevex.Context.Game.Ball
                 giftType = type;
                 if (CanClick_Gift2)
                 {
-                    ShowVideoEvent();
                     CanClick_Gift2 = false;
+                    ShowVideoEvent();
                 }
             }
         }

@@ -1,5 +1,6 @@
 using System.Linq;
 using com.bribevex;
+using com.bribevex.ChannelSDK;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D;
@@ -211,6 +212,18 @@ namespace Game.Tests
             GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/GiftInfo/Gift0");
             Assert.True(UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess));
             Assert.Equal(gold + 20, Model.Gold);
+            GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
+
+            // 刚看完一个视频,下一个还没加载好:点视频礼物没有奖励,加载好后还能再点
+            Transform levelUp = UIModel.GetActiveUI(UIDefine.Name.BallLevelUp).Transform;
+            string videoGift = levelUp.Find("Panel/GiftInfo/Gift1").gameObject.activeSelf ? "Panel/GiftInfo/Gift1" : "Panel/GiftInfo/Gift2";
+            IdiomSDKManager.showVideo(null, null);
+            GameStart.Click(UIDefine.Name.BallLevelUp, videoGift);
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess));
+            GameStart.RunUntil(IdiomSDKManager.isVideoReady, 300);
+            GameStart.Click(UIDefine.Name.BallLevelUp, videoGift);
+            GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess), 300);
+            Assert.True(UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess));
             GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
             GameStart.Click(UIDefine.Name.BallLevelUp, "Panel/ContinueGame");
             GameStart.RunUntil(() => !UIModel.IsUIActive(UIDefine.Name.BallLevelUp), 120);

@@ -1,8 +1,10 @@
 using System;
+using System.Collections;
 using System.IO;
 using com.bribevex;
 using com.bribevex.Common;
 using com.bribevex.Context.UI;
+using com.bribevex.SDK.UI;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -76,6 +78,77 @@ namespace Game.Tests
             Assert.Contains("没有配置", log.ToString());
             Assert.False(UIModel.IsUIActive(UIDefine.Name.Login));
             Assert.Equal(activeCount, UIModel.ActiveUIViews.Count);
+        }
+
+        [Fact]
+        public void ClosingAPopupThroughCloseAndPromptFreesTheScreenBelow()
+        {
+            GameStart.Ensure();
+            GameStart.Click(UIDefine.Name.BallMain, "Panel/NoScale/Setting");
+            Assert.False(UIModel.GetActiveUI(UIDefine.Name.BallMain).IsBlocksRaycasts);
+
+            UISignalManager.CloseUIAndPromptSignal.Dispatch(UIDefine.Name.BallSetting);
+            EngineLoop.RunFrame();
+            Assert.False(UIModel.IsUIActive(UIDefine.Name.BallSetting));
+            Assert.True(UIModel.GetActiveUI(UIDefine.Name.BallMain).IsBlocksRaycasts);
+            Assert.DoesNotContain(UIDefine.Name.BallSetting, UIModel.PopupUINames[UIDefine.Name.BallMain]);
+        }
+
+        // 活动界面里有一个还没有视图的:后面的界面照样每帧更新
+        [Fact]
+        public void TickReachesTheViewsAfterALoadStateWithoutView()
+        {
+            GameStart.Ensure();
+            int ticks = 0;
+            Action<float> onTick = _ => ticks++;
+            UIView main = UIModel.GetActiveUI(UIDefine.Name.BallMain);
+            main.OnTickSignal.AddListener(onTick);
+            UIModel.ActiveUIViews.Insert(0, new UILoadState { UIName = UIDefine.Name.Invalid });
+            try
+            {
+                UIModel.Tick(0.1f);
+            }
+            finally
+            {
+                UIModel.ActiveUIViews.RemoveAt(0);
+                main.OnTickSignal.RemoveListener(onTick);
+            }
+            Assert.Equal(1, ticks);
+        }
+
+        // 没有滚动内容的列表:等它的元素初始化完,直接结束
+        [Fact]
+        public void WaitingForAScrollListWithoutContentEnds()
+        {
+            GameObject go = new GameObject("List");
+            var list = new EmptyScrollElementView(go.transform);
+            list.OnRegister();
+            IEnumerator wait = list.WaitForFinishInitializeElementAsync();
+            while (wait.MoveNext())
+            {
+            }
+            UnityEngine.Object.Destroy(go);
+        }
+
+        // 单选列表:SetToggle 选中别的或全部取消,选中下标跟着变
+        [Fact]
+        public void SingleToggleListTracksTheSelectedIndex()
+        {
+            GameObject go = new GameObject("Toggles");
+            var content = go.AddComponent<UIToggleScrollViewContent>();
+            content.Init(true, null, 0, false);
+            content.SetToggle(2);
+            Assert.Equal(2, content.SingleSelectedIndex);
+            content.SetToggle(-1);
+            Assert.Equal(-1, content.SingleSelectedIndex);
+            UnityEngine.Object.Destroy(go);
+        }
+
+        private class EmptyScrollElementView : UIScrollElementView
+        {
+            public EmptyScrollElementView(Transform transform) : base(transform, null)
+            {
+            }
         }
     }
 }

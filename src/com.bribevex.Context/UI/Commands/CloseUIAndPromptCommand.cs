@@ -37,9 +37,18 @@ namespace com.bribevex.Context.UI
 				uiLoadState.UIView.Hide(true);
 			}
 
-			// popup直接关闭就行
+			// popup关闭后让下面的界面可点击，并从所属全屏界面的弹出列表里去掉
 			if (uiLoadState.UIData.Type == UIDefine.OpenType.PopUp)
 			{
+				UIView uiView = UIModel.GetTopActiveUI();
+				if (uiView)
+				{
+					uiView.IsBlocksRaycasts = true;
+				}
+				if (UIModel.FullScreenUINames.Count > 0)
+				{
+					UIModel.PopupUINames[UIModel.FullScreenUINames[UIModel.FullScreenUINames.Count - 1]].Remove(UIName);
+				}
 				return;
 			}
 

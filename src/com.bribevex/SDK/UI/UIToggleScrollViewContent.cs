@@ -48,6 +48,7 @@ namespace com.bribevex.SDK.UI
             if (IsSingleToggle)
             {
                 _toggled.Clear();
+                SingleSelectedIndex = isToggle && dataIndex >= 0 ? dataIndex : -1;
             }
             if (isToggle && dataIndex >= 0)
             {

@@ -187,7 +187,7 @@ namespace com.bribevex.Context.UI
             {
                 if (uiLoadStateKVPair == null || null == uiLoadStateKVPair.UIView)
                 {
-                    return;
+                    continue;
                 }
                 uiLoadStateKVPair.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
             }
@@ -248,6 +248,7 @@ namespace com.bribevex.Context.UI
             if (instanceLoader == null)
             {
                 LogManager.LogError("Can not load ui ", uiName, " of ", uiConfig.PrefabPath);
+                GameObjectHelper.DestroyImmediate(uiCanvasGo);
                 yield break;
             }
             var uiLoadState = new UILoadState { UIName = uiName, UIData = uiConfig, UIResourceLoader = instanceLoader };
@@ -255,6 +256,7 @@ namespace com.bribevex.Context.UI
             if (!instanceLoader.IsSuccess)
             {
                 LogManager.LogError("无法加载预设", uiConfig.PrefabPath);
+                GameObjectHelper.DestroyImmediate(uiCanvasGo);
                 yield break;
             }
             instanceLoader.InstanceAsset.SetActive(false);
@@ -263,6 +265,7 @@ namespace com.bribevex.Context.UI
             if (null == uiView)
             {
                 LogManager.LogError("Can not get uiView of ui ", uiName, " of ", uiConfig.PrefabPath);
+                GameObjectHelper.DestroyImmediate(uiCanvasGo);
                 yield break;
             }
             uiLoadState.UIView = uiView;

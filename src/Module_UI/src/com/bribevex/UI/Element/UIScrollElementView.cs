@@ -56,7 +56,7 @@ namespace com.bribevex.Context.UI
 	    {
 		    if (null == UIWrapContent)
 		    {
-			    yield return null;
+			    yield break;
 		    }
 		    
 		    yield return UIWrapContent.WaitForSetUpdateRectElementAsync();

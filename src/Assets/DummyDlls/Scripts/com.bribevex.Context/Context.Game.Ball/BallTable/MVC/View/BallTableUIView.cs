@@ -316,6 +316,7 @@ namespace com.bribevex.Context.Game.Ball
         public void ShowVideoSuccess()
         {
             Model.AddItem(1, 150);
+            SetMoney();
             AllSDKManager.RewardReport("rewardSuccess", "coin150");
         }
 
