@@ -15,7 +15,7 @@ using Dictionary = System.Collections.Generic.Dictionary<string, string>;
 public class IOSCallBack
 {
 
-    private const string server = "http://login.example:61821/supertank/";
+    private const string server = "https://login.example:61821/supertank/";
 
     public void OnSDKCallBack(string result)
     {
@@ -58,9 +58,9 @@ public class IOSCallBack
             HttpWebRequest request = (HttpWebRequest) WebRequest.Create(logPreMessage);
             request.Method = "GET";
             request.ContentType = "text/html;charset=UTF-8";
-            HttpWebResponse response = (HttpWebResponse) request.GetResponse();
+            using HttpWebResponse response = (HttpWebResponse) request.GetResponse();
             Stream myResponseStream = response.GetResponseStream();
-            StreamReader myStreamReader = new StreamReader(myResponseStream, Encoding.GetEncoding("utf-8"));
+            using StreamReader myStreamReader = new StreamReader(myResponseStream, Encoding.GetEncoding("utf-8"));
             string jsonData = myStreamReader.ReadToEnd();
             myStreamReader.Close();
             myResponseStream.Close();
@@ -72,7 +72,7 @@ public class IOSCallBack
             {
                 string d =
                     "{\"result\":true,\"action\":\"login\", \"channelUserId\":\"" + splitedBacks[2] +
-                    "\", \"userId\":\"" + splitedBacks[3] + "\", \"token\":\"" + splitedBacks[4]
+                    "\", \"userId\":\"" + splitedBacks[1] + "\", \"token\":\"" + token
                     + "\", \"platform\":\"quick\"}";
                 OnSDKCallBack(d);
             }
@@ -89,7 +89,7 @@ public class IOSCallBack
         foreach (string key in dic.Keys)
         {
             var value = dic[key];
-            param += key + "=" + value + "&";
+            param += key + "=" + WebUtility.UrlEncode(value) + "&";
         }
         param = param.Substring(0, param.Length - 1);
         LogManager.Log("param keys ", string.Join(",", dic.Keys));

@@ -46,5 +46,13 @@ namespace Game.Tests
             GameStart.Click(UIDefine.Name.ChipMain, "Panel/Close");
             Assert.False(UIModel.IsUIActive(UIDefine.Name.ChipMain));
         }
+
+        [Fact]
+        public void RentTimeFromTheServerKeepsItsMilliseconds()
+        {
+            // 服务器发来的是当前的毫秒时间戳,超出 int
+            GCGarageRent rent = UnityEngine.JsonUtility.FromJson<GCGarageRent>("{\"lastRentMs\":1797030364021}");
+            Assert.Equal(1797030364021L, rent.lastRentMs);
+        }
     }
 }

@@ -32,6 +32,14 @@ namespace Game.Tests
             Assert.False(ConfigManager.AppInfoConfig.IsNextVersion());
             Assert.Equal(60, ConfigManager.AppInfoConfig.GetAppRedTime());
             Assert.Equal(5, ManagerMediator.ConfigManager.IdiomConstantsConfig.Extra_Box_Luck_Draw_NUM);
+
+            // 配置里没有本包的条目:取不到值,不抛异常
+            AppInfoConfig other = UnityEngine.JsonUtility.FromJson<AppInfoConfig>("{\"_appMap\":[]}");
+            other.Init();
+            Assert.Null(other.GetAppFValue());
+            Assert.Null(other.GetAppDownloadUrl());
+            Assert.Equal(0, other.GetAppRedTime());
+            Assert.False(other.IsUpdateByBrowser());
         }
 
         [Fact]

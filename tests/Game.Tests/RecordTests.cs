@@ -16,6 +16,7 @@ namespace Game.Tests
             // 用一个游戏不会用到的角色Id；系统设置在结束时恢复原样
             const long roleId = 90001;
             string roleKey = roleId.ToString();
+            const string account = "test-account-90001";
             bool hadSystem = PlayerPrefs.HasKey(SystemKey);
             string oldSystem = PlayerPrefs.GetString(SystemKey);
             try
@@ -33,6 +34,8 @@ namespace Game.Tests
                 record.System.IsSoundEffectOn = soundOn;
                 record.System.AccountServerInfoList.Add(3, new SystemSetting.AccountServerData("name", "9"));
                 record.Save();
+                // 只给账号和密码的保存,此前没读过 Account
+                record.SaveAccoundInfo(account, "pw");
 
                 GameRecord reloaded = new GameRecord();
                 reloaded.RoleId = roleId;
@@ -57,10 +60,12 @@ namespace Game.Tests
                 Assert.Equal(soundOn, reloaded.System.IsSoundEffectOn);
                 Assert.True(reloaded.System.IsShakeEffectOn);
                 Assert.Equal("9", reloaded.System.AccountServerInfoList[3].RoleLevel);
+                Assert.Equal("pw", reloaded.Account.LastPassword);
             }
             finally
             {
                 PlayerPrefs.DeleteKey(roleKey);
+                PlayerPrefs.DeleteKey(account);
                 if (hadSystem)
                 {
                     PlayerPrefs.SetString(SystemKey, oldSystem);

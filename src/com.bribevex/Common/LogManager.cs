@@ -34,6 +34,7 @@ namespace com.bribevex.Common
 
         private static readonly object s_FileLock = new object();
         private static StreamWriter s_FileWriter;
+        private static string s_FilePath;
 
         private readonly Dictionary<StopWatchType, Stopwatch> _watches = new Dictionary<StopWatchType, Stopwatch>();
         private readonly Dictionary<string, GameObject> _atlasObjList = new Dictionary<string, GameObject>();
@@ -196,10 +197,12 @@ namespace com.bribevex.Common
         {
             lock (s_FileLock)
             {
-                if (null == s_FileWriter)
+                string path = Path.Combine(LogDirectory, DateTime.Now.ToString("yyyyMMdd") + ".log");
+                if (null == s_FileWriter || path != s_FilePath)
                 {
+                    s_FileWriter?.Dispose();
                     Directory.CreateDirectory(LogDirectory);
-                    string path = Path.Combine(LogDirectory, DateTime.Now.ToString("yyyyMMdd") + ".log");
+                    s_FilePath = path;
                     var stream = new FileStream(path, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
                     s_FileWriter = new StreamWriter(stream) { AutoFlush = true };
                 }

@@ -42,7 +42,7 @@ public class GameRecord
     [IFix.Core.IDTag(1)]
     public void SaveAccoundInfo(string account, string password)
     {
-        SaveAccoundInfo(account, password, _account.LastChannel, _account.SDKData);
+        SaveAccoundInfo(account, password, Account.LastChannel, Account.SDKData);
     }
     [IFix.Core.IDTag(0)]
     public void SaveAccoundInfo(string account, string password, string channelID, SDKData sDKData)
@@ -53,6 +53,7 @@ public class GameRecord
         {
             System.LastAccount = account;
             if (_role != null) LoadRole();
+            _account = null;
 
             Singleton<Context.UI.UIRedPointManager>.Instance.Clear();
         }

@@ -1192,7 +1192,7 @@ namespace com.bribevex.SDK.RedPacket
             isHaveSub = true;
 
             CGRedPackDraw msg =
-                new CGRedPackDraw((int) (playerMoney * 100), acountInput.text, nameInput.text, phoneInput.text);
+                new CGRedPackDraw((int) Math.Round(playerMoney * 100), acountInput.text, nameInput.text, phoneInput.text);
             msg.SendMessage();
         }
 
@@ -1208,7 +1208,7 @@ namespace com.bribevex.SDK.RedPacket
             ObjShowAnim(cashRecord.transform, true);
             recordID.text = "订单号:"+lastCashRecord.cashID;
             recordDate.text = "日期:"+lastCashRecord.cashDate;
-            recordCashNum.text = $"金额:{canGetCashLimit}元";
+            recordCashNum.text = $"金额:{lastCashRecord.cashNum / 100f}元";
             CashRecordShenHeZhong.gameObject.SetActive(!lastCashRecord.isShenHe);
         }
         //关闭兑换记录界面
@@ -1216,7 +1216,7 @@ namespace com.bribevex.SDK.RedPacket
         {
             mask.SetActive(false);
             
-            ObjShowAnim(cashTipsObj, false).OnComplete(() => { cashRecord.SetActive(false); });
+            ObjShowAnim(cashRecord.transform, false).OnComplete(() => { cashRecord.SetActive(false); });
         }
 
         #endregion

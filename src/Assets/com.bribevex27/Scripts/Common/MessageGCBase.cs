@@ -90,7 +90,7 @@ namespace com.bribevex.Common
         public int triggerAmount;
 
         /// <summary>玩家上次调整租金的时间戳</summary>
-        public int lastRentMs;
+        public long lastRentMs;
 
         public List<TaskData> piggyBankTaskData;
     }

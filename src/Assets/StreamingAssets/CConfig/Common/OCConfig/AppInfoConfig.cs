@@ -17,7 +17,7 @@ namespace com.bribevex.Common
         public string GetAppFValue()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).FValue.Trim();
+            return GetAppByBundleID(packageName.Trim())?.FValue.Trim();
         }
         
         public int GetAppVersion()
@@ -39,13 +39,13 @@ namespace com.bribevex.Common
         public string GetAppDownloadUrl()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).DownloadUrl;
+            return GetAppByBundleID(packageName.Trim())?.DownloadUrl;
         }
 
         public string GetAppDownloadInfo()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).DownloadInfo;
+            return GetAppByBundleID(packageName.Trim())?.DownloadInfo;
         }
 
         public string GetAppServerList()
@@ -59,8 +59,8 @@ namespace com.bribevex.Common
             Debug.Log("GetAppAdRate:packageName:" + packageName);
             AppInfo appInfo = GetAppByBundleID(packageName.Trim());
             Debug.Log(appInfo);
-            Debug.Log(appInfo.ShowRate);
-            return StringUtils.ToInt(appInfo.ShowRate);
+            Debug.Log(appInfo?.ShowRate);
+            return StringUtils.ToInt(appInfo?.ShowRate);
         }
 
         public int GetAppTiliTime()
@@ -69,8 +69,8 @@ namespace com.bribevex.Common
             Debug.Log("GetAppAdRate:packageName:" + packageName);
             AppInfo appInfo = GetAppByBundleID(packageName.Trim());
             Debug.Log(appInfo);
-            Debug.Log(appInfo.TiliTime);
-            return StringUtils.ToInt(appInfo.TiliTime);
+            Debug.Log(appInfo?.TiliTime);
+            return StringUtils.ToInt(appInfo?.TiliTime);
         }
 
         public int GetAppMaxTiliCount()//最大体力
@@ -79,8 +79,8 @@ namespace com.bribevex.Common
             Debug.Log("GetAppAdRate:packageName:" + packageName);
             AppInfo appInfo = GetAppByBundleID(packageName.Trim());
             Debug.Log(appInfo);
-            Debug.Log(appInfo.MaxTiLiCount);
-            return StringUtils.ToInt(appInfo.MaxTiLiCount);
+            Debug.Log(appInfo?.MaxTiLiCount);
+            return StringUtils.ToInt(appInfo?.MaxTiLiCount);
         }
 
         public int GetAppRedTime()
@@ -89,39 +89,39 @@ namespace com.bribevex.Common
             Debug.Log("GetAppAdRate:packageName:" + packageName);
             AppInfo appInfo = GetAppByBundleID(packageName.Trim());
             Debug.Log(appInfo);
-            Debug.Log(appInfo.RedTime);
-            return StringUtils.ToInt(appInfo.RedTime);
+            Debug.Log(appInfo?.RedTime);
+            return StringUtils.ToInt(appInfo?.RedTime);
         }
 
         public string GetAppDebugVersion()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
             Debug.Log("GetAppDebugVersion:packageName:" + packageName);
-            return GetAppByBundleID(packageName.Trim()).DebugVersion.Trim();
+            return GetAppByBundleID(packageName.Trim())?.DebugVersion.Trim();
         }
 
         public string GetAppNextVersion()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).NextVersion.Trim();
+            return GetAppByBundleID(packageName.Trim())?.NextVersion.Trim();
         }
 
         public string GetAppNextVersions()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).NextVersions.Trim();
+            return GetAppByBundleID(packageName.Trim())?.NextVersions.Trim();
         }
 
         public bool GetAppIsTurn()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).Turn.Trim() == "1";
+            return GetAppByBundleID(packageName.Trim())?.Turn.Trim() == "1";
         }
 
         public bool GetAppIsIOSScore()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).IOSScore.Trim() == "1";
+            return GetAppByBundleID(packageName.Trim())?.IOSScore.Trim() == "1";
         }
 
         /// <summary>
@@ -131,7 +131,7 @@ namespace com.bribevex.Common
         public bool GetAppIsQuick()
         {
             string packageName = NativeCodeGlobalInterface.GetPackageName();
-            return GetAppByBundleID(packageName.Trim()).IsQuick.Trim() == "1";
+            return GetAppByBundleID(packageName.Trim())?.IsQuick.Trim() == "1";
         }
 
 
@@ -163,7 +163,7 @@ namespace com.bribevex.Common
             {
                 f = true;
             }
-            else if (nextVersions.Contains(version))
+            else if (nextVersions != null && nextVersions.Contains(version))
             {
                 f = true;
             }
