@@ -40,6 +40,22 @@ namespace Game.Tests
             Assert.Equal(0, Model.HaveChouJiangTimes);
             GameStart.Click(UIDefine.Name.BallGetSomethingSuccess, "Panel/Ok");
 
+            // 再转两次,从上次停下的格子起:亮灯一格一格走到定下的格子,不跳格
+            LotteryControl lottery = ((ChipMainUIView)UIModel.GetActiveUI(UIDefine.Name.ChipMain)).Lottery;
+            foreach (int target in new[] { 2, 4 })
+            {
+                int last = -1;
+                lottery.StartTurn(3, target);
+                GameStart.RunUntil(() =>
+                {
+                    int lit = System.Array.FindIndex(lottery.Selects, select => select.activeSelf);
+                    Assert.True(lit < 0 || last < 0 || lit == last || lit == (last + 1) % 6, last + " -> " + lit);
+                    last = lit < 0 ? last : lit;
+                    return !lottery.Spinning;
+                }, 1200);
+                Assert.Equal(target, last);
+            }
+
             // 次数用完:只有提示
             GameStart.Click(UIDefine.Name.ChipMain, "Panel/Lottery/Draw");
             Assert.Contains(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>(), text => text.text == "没有抽奖次数");

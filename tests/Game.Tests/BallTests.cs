@@ -4,6 +4,7 @@ using com.bribevex.Common;
 using com.bribevex.Context.Game.Ball;
 using com.bribevex.Context.Game3D;
 using com.bribevex.Context.Game3D.constants;
+using com.bribevex.Context.Game3D.manager;
 using com.bribevex.Context.UI;
 using com.bribevex.SDK.RedPacket;
 using UnityEngine;
@@ -85,6 +86,10 @@ namespace Game.Tests
             // 转盘按权重随机停下;定下种子,让它停在一个物品格上(红包格另开红包弹窗)
             UnityEngine.Random.InitState(7);
             GameStart.Click(UIDefine.Name.Turntable, "Panel/StartTurn");
+            // 转动中再叫一次开始不算数:报的仍是指针停下的那一格
+            ZhuanPanControl pointer = UIModel.GetActiveUI(UIDefine.Name.Turntable).Transform.Find("Panel/Pointer").GetComponent<ZhuanPanControl>();
+            GameStart.RunUntil(() => pointer.Spinning, 300);
+            pointer.StartTurn(3, 4, 6);
             // 看完视频(替身 2 秒),转盘转完
             GameStart.RunUntil(() => UIModel.IsUIActive(UIDefine.Name.BallGetSomethingSuccess), 1200);
             Assert.Equal(remain - 1, Model.RemainTimesTurntable);
@@ -197,6 +202,71 @@ namespace Game.Tests
             GameStart.Click(UIDefine.Name.BallReward, "Panel/Close");
             Assert.Equal(gold + 40, Model.Gold);
             RedPacketManager.Instance.isHaveRedCash = redCash;
+        }
+
+        [Fact]
+        public void TheTreasureBoxPushesTheBallsBesideItsExplodePoint()
+        {
+            GameStart.Ensure();
+            // 爆炸点不在原点:宝箱落过它时,推开宝箱旁边的球
+            BallControl ball = ABallOnTheTable();
+            Vector3 spot = new Vector3(2.5f, -0.666f, 5f);
+            ball.transform.position = spot;
+            GameObject point = new GameObject("explorePoint");
+            point.AddComponent<BoxCollider>().isTrigger = true;
+            point.transform.position = spot + Vector3.up * 1.5f;
+            GameObject box = PrefabPool3DManager.createPrefab(Game3DConfig.prefabTreasure);
+            box.transform.position = spot + Vector3.up * 3f;
+            ParticleSystem smoke = box.transform.Find("ParticleSmoke").GetComponent<ParticleSystem>();
+            GameStart.RunUntil(() => smoke.isPlaying, 120);
+            GameStart.RunFrames(2);
+            Assert.True(smoke.isPlaying);
+            Assert.NotEqual(spot, ball.transform.position);
+            Object.Destroy(box);
+            Object.Destroy(point);
+        }
+
+        [Fact]
+        public void AnObjectBackInThePoolOutlivesItsOldParent()
+        {
+            GameStart.Ensure();
+            GameObject parent = new GameObject("Parent");
+            GameObject effect = PrefabPool3DManager.createPrefab(Game3DConfig.prefabEffectUnlock);
+            effect.transform.parent = parent.transform;
+            PrefabPool3DManager.deletePrefab(Game3DConfig.prefabEffectUnlock, effect);
+            Object.Destroy(parent);
+            GameStart.RunFrames(1);
+
+            GameObject again = PrefabPool3DManager.createPrefab(Game3DConfig.prefabEffectUnlock);
+            Assert.Same(effect, again);
+            Assert.True(again != null);
+            Object.Destroy(again);
+        }
+
+        [Fact]
+        public void TheBattleKeyMovesTheCameraToTheBattlePose()
+        {
+            GameStart.Ensure();
+            Transform camera = Camera.main.transform;
+            Vector3 position = camera.position;
+            Quaternion rotation = camera.rotation;
+            GameObject controller = new GameObject("CameraController");
+            controller.AddComponent<CameraController>();
+            try
+            {
+                GameStart.RunFrames(40);
+                Input.SetKey(KeyCode.K, true);
+                Input.SetKey(KeyCode.K, false);
+                GameStart.RunFrames(40);
+                Assert.True((new Vector3(0f, 14.56f, -8f) - camera.position).magnitude < 0.01f, camera.position.ToString());
+                Assert.Equal(63f, camera.eulerAngles.x, 2);
+            }
+            finally
+            {
+                Object.Destroy(controller);
+                camera.position = position;
+                camera.rotation = rotation;
+            }
         }
 
         [Fact]

@@ -1,6 +1,9 @@
 using System.Collections.Generic;
+using System.Reflection;
+using System.Threading.Tasks;
 using com.bribevex.Common;
 using com.bribevex.Context.Game.GuangBo;
+using com.bribevex.Context.Game.Login;
 using com.bribevex.Context.UI;
 using Xunit;
 
@@ -19,6 +22,8 @@ namespace Game.Tests
             List<UILoadState> screens = new List<UILoadState>(ui.ActiveUIViews);
             ui.ActiveUIViews.Clear();
             model.DefaultGuangBoInfoIndex = 0;
+            List<GuangBoInfo> infos = new List<GuangBoInfo>(model.DefaultChannelGuangBoInfos);
+            PropertyInfo show = typeof(LoginModel).GetProperty("IsGuangBoShow");
             try
             {
                 model.PlayGuangBo();
@@ -32,11 +37,23 @@ namespace Game.Tests
                 Assert.True(ui.GuangBoColumn.activeSelf);
                 GameStart.RunFrames(120);
                 Assert.False(ui.GuangBoColumn.activeSelf);
+
+                // 还不许播可控的广播,而默认广播全是可控的:这次不播,也不卡住
+                model.StopGuangBo();
+                model.DefaultChannelGuangBoInfos.Clear();
+                model.DefaultChannelGuangBoInfos.Add(new GuangBoInfo(true, 2003, true));
+                show.SetValue(Singleton<LoginModel>.Instance, false);
+                model.PlayGuangBo();
+                Assert.True(Task.Run(() => GameStart.RunFrames(310)).Wait(60000));
+                Assert.False(ui.GuangBoColumn.activeSelf);
             }
             finally
             {
                 model.StopGuangBo();
                 ui.ActiveUIViews.AddRange(screens);
+                show.SetValue(Singleton<LoginModel>.Instance, true);
+                model.DefaultChannelGuangBoInfos.Clear();
+                model.DefaultChannelGuangBoInfos.AddRange(infos);
             }
         }
     }

@@ -19,7 +19,7 @@ public class BoxController : MonoBehaviour {
 		if (other.gameObject.name == "explorePoint")
 		{
 			psSmoke.Play();
-			Collider[] colliders = Physics.OverlapSphere(Vector3.zero, 2f);
+			Collider[] colliders = Physics.OverlapSphere(transform.position, 2f);
 			foreach(Collider c in colliders)
 			{
 				if (c.gameObject.name == "ball_collider")

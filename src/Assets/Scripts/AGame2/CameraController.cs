@@ -45,7 +45,7 @@ public class CameraController : MonoBehaviour
                 ChooseSkinStatus();
                 break;
             case CameraStatus.Battle:
-                PrepareBattleStatus();
+                BattleStatus();
                 break;
             case CameraStatus.PrepareBattle:
                 PrepareBattleStatus();

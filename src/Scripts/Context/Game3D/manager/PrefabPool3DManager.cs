@@ -40,6 +40,8 @@ namespace com.bribevex.Context.Game3D.manager
 
             list.Add(obj);
 
+            obj.transform.parent = null;
+
             instanceMap.Add(path, list);
         }
 

@@ -29,10 +29,10 @@ public class LotteryControl : MonoBehaviour
 
     public void StartTurn(int randomTime, int index)
     {
-      _index = index;  
       if (Spinning)
           return;
-      var maxIndex = ((_currentIndex == index)? 0: _totalCount) + _totalCount * randomTime + index - _currentIndex;
+      _index = index;
+      var maxIndex = ((_currentIndex == index)? 0: _totalCount) + _totalCount * randomTime + index;
         StartCoroutine(SpinTheWheel(randomTime, maxIndex));
     }
 
@@ -75,7 +75,7 @@ public class LotteryControl : MonoBehaviour
             index++;
             active = !active;
             Selects[_index].SetActiveSilent(active);
-            if (index == 5)
+            if (index == 6)
             {
                 Spinning = false;
                 TaskQueueManager.StopGroup("SelectActive");

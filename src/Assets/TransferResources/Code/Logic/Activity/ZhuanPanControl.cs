@@ -24,10 +24,10 @@ public class ZhuanPanControl : MonoBehaviour
 
     public void StartTurn(int randomTime, int index, int count)
     {
-        _index = index;
-        _count = count;
         if (Spinning)
             return;
+        _index = index;
+        _count = count;
         _everyAngle = 360f / count;
 
         var maxAngle = -360 * randomTime - index * (_everyAngle);

@@ -122,12 +122,20 @@ namespace com.bribevex.Context.Game.GuangBo
                     DefaultGuangBoInfoIndex = UnityEngine.Random.Range(0, DefaultChannelGuangBoInfos.Count);
                 }
                 _currentPlayingGuangBoInfo = DefaultChannelGuangBoInfos[DefaultGuangBoInfoIndex];
+                var firstIndex = DefaultGuangBoInfoIndex;
                 while (!Singleton<LoginModel>.Instance.IsGuangBoShow && _currentPlayingGuangBoInfo.IsClientGuangBo && _currentPlayingGuangBoInfo.IsCanControl)
                 {
                     DefaultGuangBoInfoIndex++;
                     if (DefaultChannelGuangBoInfos.Count == DefaultGuangBoInfoIndex)
                     {
                         DefaultGuangBoInfoIndex = 0;
+                    }
+                    //转了一圈都不能播：这次不播
+                    if (DefaultGuangBoInfoIndex == firstIndex)
+                    {
+                        _currentPlayingGuangBoInfo = null;
+                        Singleton<CountDownTimeManager>.Instance.RemoveFromTimeCalc(ToString());
+                        return;
                     }
                     _currentPlayingGuangBoInfo = DefaultChannelGuangBoInfos[DefaultGuangBoInfoIndex];
                 }
