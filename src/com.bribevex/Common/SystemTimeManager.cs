@@ -94,7 +94,7 @@ namespace com.bribevex.Common
 
         public void Tick(float deltaTimeInSecond)
         {
-            this._currentRunTime += (long)(deltaTimeInSecond * 1000);
+            this._currentRunTime += (long)(deltaTimeInSecond * MilliSecondsPerSecond);
         }
 
         private void ResetTime()
@@ -680,7 +680,7 @@ namespace com.bribevex.Common
         /// <returns></returns>
         public static string GetTimeDayMinuteSecondFormat(long seconds)
         {
-            if (seconds < 60)
+            if (seconds < SecondsPerMinute)
             {
                 return string.Format("{0:D2}秒", (seconds%60));
             }
@@ -818,17 +818,17 @@ namespace com.bribevex.Common
             {
                 unit = TextDictType.SecondsName;
             }
-            else if (timeInSeconds < 3600)
+            else if (timeInSeconds < SecondsPerHour)
             {
                 unit = TextDictType.MinuteName;
                 timeInSeconds *= MinutesPerSecond;
             }
-            else if (timeInSeconds < 86400)
+            else if (timeInSeconds < SecondsPerDay)
             {
                 unit = TextDictType.HourName;
                 timeInSeconds *= HoursPerSecond;
             }
-            else if (timeInSeconds < 604800)
+            else if (timeInSeconds < SecondsPerWeek)
             {
                 unit = TextDictType.DayName;
                 timeInSeconds *= DaysPerSecond;
@@ -841,7 +841,7 @@ namespace com.bribevex.Common
             return StringUtils.LinkText(Math.Floor(timeInSeconds).ToString(CultureInfo.InvariantCulture), ManagerMediator.TextDict.GetString(unit));
         }
 
-        public string GetRoughTimeAgo(float timeInSeconds, float minShowTime = 60, float maxShowTime = 3 * 24 * 3600)
+        public string GetRoughTimeAgo(float timeInSeconds, float minShowTime = MinRoughTimeAgo, float maxShowTime = MaxRoughTimeAgo)
         {
             return ManagerMediator.TextDict.GetString(TextDictType.TimeAgo, GetRoughTime(timeInSeconds, minShowTime, maxShowTime));
         }
