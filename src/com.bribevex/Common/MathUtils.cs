@@ -156,7 +156,7 @@ namespace com.bribevex.Common
         // 安全加法计算 溢出时返回最大值
         public static short SafeAddShort(this short a, short b)
         {
-            if (IsShortAddOverflow(a, b)) return 32767;
+            if (IsShortAddOverflow(a, b)) return short.MaxValue;
             return (short)(a + b);
         }
 
