@@ -143,7 +143,7 @@ public class TimerTimeManager : Singleton<TimerTimeManager>
     /// <returns></returns>
     public string AddEveryDelegateToTimeCalc(float duration, TimeCalcIntDelegate intDelegate = null)
     {
-        string strKey = GuidGenerator.GenerateGUID(ObjectType.CountDown, '\0').ToString();
+        string strKey = GuidGenerator.GenerateGUID(ObjectType.CountDown).ToString();
         AddEveryDelegateToTimeCalc(strKey, duration, intDelegate);
 
         return strKey;
