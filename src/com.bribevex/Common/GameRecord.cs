@@ -420,10 +420,10 @@ public class SystemSetting : JsonData
         public string RoleName;
         public string RoleLevel;
 
-        public AccountServerData(string roleName, string value)
+        public AccountServerData(string roleName, string roleLevel)
         {
             RoleName = roleName;
-            RoleLevel = value;
+            RoleLevel = roleLevel;
         }
     }
 }
