@@ -157,19 +157,19 @@ namespace com.bribevex.Common
             string version = Version.GetAndroidAppVersion();
             string nextVersion = ConfigManager.AppInfoConfig.GetAppNextVersion();
             string nextVersions = ConfigManager.AppInfoConfig.GetAppNextVersions();
-            bool f = false;
+            bool isNextVersion = false;
             
             if (version.Equals(nextVersion))
             {
-                f = true;
+                isNextVersion = true;
             }
             else if (nextVersions != null && nextVersions.Contains(version))
             {
-                f = true;
+                isNextVersion = true;
             }
             
-            LogManager.LogWarning("next version : " + nextVersion + ", nexts : " + nextVersions + ", f : " + f);
-            return f;
+            LogManager.LogWarning("next version : " + nextVersion + ", nexts : " + nextVersions + ", f : " + isNextVersion);
+            return isNextVersion;
         }
 
         public bool IsAndroidNextVersion()

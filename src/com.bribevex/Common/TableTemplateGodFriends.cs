@@ -93,13 +93,13 @@ namespace com.bribevex.Common
                 {
                     GodFriendsTypeShowTitleIndexDic.Add(godFriendsKv.Key, GodFriendsTemplates.Count);
                 }
-                var intList = godFriendsKv.Value;
-                foreach (var tableFriends in intList)
+                var friendsList = godFriendsKv.Value;
+                foreach (var tableFriends in friendsList)
                 {
                     GodFriendsTemplates.Add(tableFriends.TemplateId);
                 }
 
-                int sub = MaxPerLine - intList.Count % MaxPerLine;
+                int sub = MaxPerLine - friendsList.Count % MaxPerLine;
                 if (sub < MaxPerLine)
                 {
                     for (int i = 0; i < sub; i++)

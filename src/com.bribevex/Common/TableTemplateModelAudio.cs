@@ -41,7 +41,7 @@ namespace com.bribevex.Common
             /// </summary>
             ShaChe
         }
-        private readonly AudioId[] _audioTypes = new AudioId[TypeUtils.GetEnumCount<AudioType>()];
+        private readonly AudioId[] _audioIds = new AudioId[TypeUtils.GetEnumCount<AudioType>()];
 
         public TableTemplateModelAudio(int lineIndex) : base(lineIndex)
         {
@@ -51,11 +51,11 @@ namespace com.bribevex.Common
         {
             base.MapData(s);
 
-            for (int i = 0; i < _audioTypes.Length; ++i)
+            for (int i = 0; i < _audioIds.Length; ++i)
             {
                 int value = -1;
                 s.Parse(LineIndex, ref value);
-                _audioTypes[i] = (AudioId)value;
+                _audioIds[i] = (AudioId)value;
             }
         }
 
@@ -67,7 +67,7 @@ namespace com.bribevex.Common
                 return TypeUtils.GetEnumInvalid<AudioId>();
             }
 
-            return _audioTypes[(int)audioType];
+            return _audioIds[(int)audioType];
         }
     }
 }
