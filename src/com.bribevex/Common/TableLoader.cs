@@ -45,15 +45,15 @@ namespace com.bribevex.Common
             get { return s_TableDefines.Keys; }
         }
 
-        public static Type TableTemplate(string keys)
+        public static Type TableTemplate(string tableName)
         {
-            Type info = null;
-            if (!s_TableDefines.TryGetValue(keys, out info))
+            Type tableType = null;
+            if (!s_TableDefines.TryGetValue(tableName, out tableType))
             {
                 LogManager.LogError("find table error");
             }
 
-            return info;
+            return tableType;
         }
 
         public static void LoadTables(TableUnPacker tableUnPacker,
@@ -78,17 +78,17 @@ namespace com.bribevex.Common
                         if (!loadedTables.ContainsKey(tableType))
                         {
                             var tableContent = tableUnPacker.TableContents[index];
-                            var t0 = new TableSerializer(tableName, tableContent, tableUnPacker.StringCache);
-                            if (t0.RowCount <= 0)
+                            var tableSerializer = new TableSerializer(tableName, tableContent, tableUnPacker.StringCache);
+                            if (tableSerializer.RowCount <= 0)
                             {
-                                LogManager.LogError(tableName, ": invalid row count [", t0.RowCount, "]");
+                                LogManager.LogError(tableName, ": invalid row count [", tableSerializer.RowCount, "]");
                                 continue;
                             }
 
                             var tableDictionary = new OrderedDictionary<int, IData>();
-                            for (int i = 0, icnt = t0.RowCount; i < icnt; ++i)
+                            for (int i = 0, icnt = tableSerializer.RowCount; i < icnt; ++i)
                             {
-                                if (tableContent != null && i >= 0 && t0.CheckRow(i))
+                                if (tableContent != null && i >= 0 && tableSerializer.CheckRow(i))
                                 {
                                     if (!s_TableDefines.ContainsKey(tableName))
                                     {
@@ -104,7 +104,7 @@ namespace com.bribevex.Common
                                         continue;
                                     }
 
-                                    table.MapData(t0);
+                                    table.MapData(tableSerializer);
                                     if (tableDictionary.ContainsKey(table.TemplateId))
                                     {
                                         LogManager.LogError("表格存在相同Id table :", tableName, "  Id: ",
@@ -112,8 +112,7 @@ namespace com.bribevex.Common
                                         continue;
                                     }
 
-                                    var kvPair = new KeyValuePair<int, IData>(table.TemplateId, table);
-                                    tableDictionary.Add(kvPair);
+                                    tableDictionary.Add(new KeyValuePair<int, IData>(table.TemplateId, table));
                                 }
                             }
 
@@ -142,8 +141,7 @@ namespace com.bribevex.Common
             {
                 foreach (var okv in kv.Value)
                 {
-                    var data = okv.Value;
-                    data.PostImportData();
+                    okv.Value.PostImportData();
                 }
             }
 
