@@ -1,5 +1,4 @@
 using com.bribevex.Common;
-using UIMediator = strange.extensions.mediation.impl.Mediator;
 
 namespace com.bribevex.Context.UI
 {

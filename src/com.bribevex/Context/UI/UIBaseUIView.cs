@@ -1,5 +1,3 @@
-using UIView = strange.extensions.mediation.impl.View;
-
 namespace com.bribevex.Context.UI
 {
     public abstract class UIBaseUIView : UIView
