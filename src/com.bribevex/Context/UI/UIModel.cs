@@ -26,7 +26,7 @@ namespace com.bribevex.Context.UI
                 {
                     return false;
                 }
-                var isShow = ManagerMediator.SystemTimeManager.ServerTime - OpenUIStartTime >= ShowWaitTime * 1000f;
+                var isShow = ManagerMediator.SystemTimeManager.ServerTime - OpenUIStartTime >= ShowWaitTime * SystemTimeManager.MilliSecondsPerSecond;
 
                 LogManager.LogError((ManagerMediator.SystemTimeManager.ServerTime - OpenUIStartTime));
                 return isShow;
@@ -183,13 +183,13 @@ namespace com.bribevex.Context.UI
             {
                 SceneLoadingUILoadState.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
             }
-            foreach (var uiLoadStateKVPair in ActiveUIViews)
+            foreach (var uiLoadState in ActiveUIViews)
             {
-                if (uiLoadStateKVPair == null || null == uiLoadStateKVPair.UIView)
+                if (uiLoadState == null || null == uiLoadState.UIView)
                 {
                     continue;
                 }
-                uiLoadStateKVPair.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
+                uiLoadState.UIView.OnTickSignal.Dispatch(deltaTimeInSecond);
             }
             TickCached();
         }
