@@ -28,8 +28,7 @@ namespace com.bribevex.Context.UI
 	    protected void AddUIWrapContent(int addDataCount =1)
 	    {
 		    LogManager.Assert(null != UIWrapContent);
-		    var smartScrollViewContent = (UISmartScrollViewContent)UIWrapContent;
-		    smartScrollViewContent.AddElements(addDataCount);
+		    ((UISmartScrollViewContent)UIWrapContent).AddElements(addDataCount);
 	    }
 
 	    public void Reset()

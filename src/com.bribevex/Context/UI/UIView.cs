@@ -249,8 +249,7 @@ namespace com.bribevex.Context.UI
                 return;
             }
 
-            SortingLayerType finalLayerType = curLayerType;
-            var curCanvas = Singleton<UIModel>.Instance.GetCanvas(finalLayerType);
+            var curCanvas = Singleton<UIModel>.Instance.GetCanvas(curLayerType);
             if (null == curCanvas)
             {
                 LogManager.LogError("找不到UI对应的Canvas");
@@ -262,7 +261,7 @@ namespace com.bribevex.Context.UI
                 Canvas.transform.parent);
             if (null == newCanvasObj)
             {
-                LogManager.LogError(UIName, "无法得到Canvas:", finalLayerType);
+                LogManager.LogError(UIName, "无法得到Canvas:", curLayerType);
                 return;
             }
 
