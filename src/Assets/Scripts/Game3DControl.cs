@@ -167,10 +167,9 @@ public class Game3DControl : MonoBehaviour
         CreateTable();
         CreateDescBall();
 
-        if (BallModel.Instance.BallDatas.Count <= 0 && Game3DModelLocator.Instance.level == 6)
+        if (BallModel.Instance.BallDatas.Count <= 0 && Game3DModelLocator.Instance.level == Game3DConfig.LevelFrom)
         {// 为了引导关卡。。
-            BallData bd = new BallData(1, -2f, 0.5f, 3);
-            BallModel.Instance.BallDatas.Add(bd);
+            BallModel.Instance.BallDatas.Add(new BallData(1, -2f, 0.5f, 3));
             createNewBall(1);
         }
         else
@@ -192,7 +191,7 @@ public class Game3DControl : MonoBehaviour
         currentTable = PrefabPool3DManager.createPrefab(Game3DModelLocator.Instance.currentTableModel.PrefabPath);
         currentTable.transform.parent = tableContainer.transform;
         ShowPartOfCurrentTable(BallModel.Instance.SelectTable);
-        Camera.main.GetComponent<Camera>().backgroundColor = Game3DModelLocator.Instance.GetCameraColor();
+        Camera.main.backgroundColor = Game3DModelLocator.Instance.GetCameraColor();
     }
 
     /// <summary>
@@ -326,11 +325,11 @@ public class Game3DControl : MonoBehaviour
         objEffect.GetComponent<ParticleSystem>().Play();
 
 
-        int defaultv = Game3DModelLocator.Instance.numberTo - 2;
+        int unbreakableValue = Game3DModelLocator.Instance.numberTo - 2;
         LogManager.LogWarning("当前等级", Game3DModelLocator.Instance.level);
         LogManager.LogWarning("最小等级", Game3DModelLocator.Instance.numberFrom);
         LogManager.LogWarning("最大等级", Game3DModelLocator.Instance.numberTo);
-        LogManager.LogWarning("判断等级", defaultv);
+        LogManager.LogWarning("判断等级", unbreakableValue);
         for (int i = 0; i < ballContainer.transform.childCount; i++)
         {
             GameObject go = ballContainer.transform.GetChild(i).gameObject;
@@ -341,7 +340,7 @@ public class Game3DControl : MonoBehaviour
             }
             if ((bombBall.transform.position - go.transform.position).sqrMagnitude < 8)
             {
-                if (ctrl.value >= defaultv)
+                if (ctrl.value >= unbreakableValue)
                 {
                     Rigidbody rigidbody = go.GetComponent<Rigidbody>();
                     Vector3 velocity = go.transform.position - bombBall.transform.position;
@@ -365,7 +364,7 @@ public class Game3DControl : MonoBehaviour
             }
         }
         GameObject destGameObject = arr[1] as GameObject;
-        if (destGameObject != null && destGameObject.GetComponent<BallControl>().value < defaultv)
+        if (destGameObject != null && destGameObject.GetComponent<BallControl>().value < unbreakableValue)
         {// 需要炸到目标
             objEffect = getEffectObject();
             objEffect.transform.parent = paticalContainer.transform;
@@ -398,7 +397,7 @@ public class Game3DControl : MonoBehaviour
     /// </summary>
     private void restartGameHandler(ArrayList arr)
     {
-        BallModel.Instance.SaveCurrentNum(6);
+        BallModel.Instance.SaveCurrentNum(Game3DConfig.LevelFrom);
         Game3DModelLocator.Instance.initData();
         while (ballContainer.transform.childCount > 0)
         {
@@ -457,8 +456,8 @@ public class Game3DControl : MonoBehaviour
     /// </summary> 
     private void CreateOldDatas()
     {
-        List<BallData> ball = BallModel.Instance.BallDatas;
-        foreach (BallData data in ball)
+        List<BallData> ballDatas = BallModel.Instance.BallDatas;
+        foreach (BallData data in ballDatas)
         {
             GameObject go = PrefabPool3DManager.createPrefab(Game3DModelLocator.Instance.currentBallSkin.PrefabPath);
             go.transform.parent = ballContainer.transform;
@@ -670,7 +669,7 @@ public class Game3DControl : MonoBehaviour
             Vector3 temp = Camera.main.WorldToScreenPoint(currentTable.transform.localPosition);
             bigBuildProgres.GetComponent<RectTransform>().localPosition = temp - new Vector3(Screen.width / 2, Screen.height / 2, 0);
             bigBuildProgres.GetComponent<RectTransform>().DOLocalMove(new Vector3(0, 0, 0), 0.2f);
-            Camera.main.GetComponent<Camera>().DOColor(Game3DConfig.cameraColors[currentTableId], 0.2f);
+            Camera.main.DOColor(Game3DConfig.cameraColors[currentTableId], 0.2f);
         }
         ShowPartOfCurrentTable(currentTableId);
     }
@@ -1028,8 +1027,7 @@ public class Game3DControl : MonoBehaviour
                 return go;
             }
         }
-        GameObject go1 = PrefabPool3DManager.createPrefab(Game3DConfig.prefabCombineEffectPath);
-        return go1;
+        return PrefabPool3DManager.createPrefab(Game3DConfig.prefabCombineEffectPath);
     }
 
     /// <summary>
@@ -1090,7 +1088,7 @@ public class Game3DControl : MonoBehaviour
             particalStar.transform.position = new Vector3(ballobj.transform.position.x, ballobj.transform.position.y + 2.5f, ballobj.transform.position.z);
             particalStar.GetComponent<ParticleSystem>().Play();
             int goldCount = 10;
-            BallModel.Instance.AddItem(1, goldCount);
+            BallModel.Instance.AddItem((int)AssetType.Coin, goldCount);
             AudioManager.PlayAudio(AudioId.GoldBoom);
         }
     }
@@ -1338,7 +1336,7 @@ public class Game3DControl : MonoBehaviour
         particalStar.GetComponent<ParticleSystem>().Play();
 
         int goldCount = 20;
-        BallModel.Instance.AddItem(1, goldCount);
+        BallModel.Instance.AddItem((int)AssetType.Coin, goldCount);
         AudioManager.PlayAudio(AudioId.GoldBoom);
 
         float radius = 4f;
@@ -1374,7 +1372,7 @@ public class Game3DControl : MonoBehaviour
     {
         Camera.main.transform.DOMove(new Vector3(0, 23.28f, -25.92f), 0.8f);
         Camera.main.transform.DORotate(new Vector3(41.92854f, 0, 0), 0.8f);
-        Camera.main.GetComponent<Camera>().backgroundColor = Game3DConfig.cameraColors[BallModel.Instance.PreviewTable];
+        Camera.main.backgroundColor = Game3DConfig.cameraColors[BallModel.Instance.PreviewTable];
         Blend(1f);
     }
 
