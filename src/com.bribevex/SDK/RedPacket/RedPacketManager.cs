@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.Text;
 using com.bribevex.ChannelSDK;
@@ -14,13 +13,8 @@ using com.bribevex.SDK.Http;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine;
-using UnityEngine;
-using UnityEngine;
 
-using UnityEngine;
 using Application = UnityEngine.Application;
-using UnityEngine;
 
 namespace com.bribevex.SDK.RedPacket
 {
@@ -763,10 +757,9 @@ namespace com.bribevex.SDK.RedPacket
         /// </summary>
         /// <param name="_str"></param>
         /// <returns></returns>
-        public static string GetMd5Sign(string _str)
+        public static string GetMd5Sign(string sourceStr)
         {
 
-            string sourceStr = _str;
             StringBuilder builder = new StringBuilder();
 
             byte[] result = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(sourceStr));
