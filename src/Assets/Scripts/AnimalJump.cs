@@ -34,15 +34,15 @@ public class AnimalJump : MonoBehaviour
             Vector3 originalPos = this.gameObject.transform.localPosition;
             lastJumpTime=Time.time;
             int flag=Random.Range(1,3);
-            int t=1;
+            int direction=1;
             if (flag==2)
             {
-                t=-1;
+                direction=-1;
             }
 
             //上跳, 自旋, 回到原来位置
             this.gameObject.transform.DOLocalMoveY(originalPos.y + JumpY, 0.1f, false);
-            this.gameObject.transform.DOLocalRotate(new Vector3(0, t * RotateY, 180), 0.1f);
+            this.gameObject.transform.DOLocalRotate(new Vector3(0, direction * RotateY, 180), 0.1f);
             this.gameObject.transform.DOLocalMoveY(originalPos.y, 0.1f, false).SetDelay(0.1f);
 
             //上跳, 反向自旋, 回到原来位置

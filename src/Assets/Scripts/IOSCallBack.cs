@@ -53,9 +53,9 @@ public class IOSCallBack
         LogManager.LogWarning("sdkloginVerify,uid", uid);
         try
         {
-            string logPreMessage = _loginVerifyURL + param;
+            string requestUrl = _loginVerifyURL + param;
             LogManager.LogWarning("php sdk", "loginVerify:" + _loginVerifyURL);
-            HttpWebRequest request = (HttpWebRequest) WebRequest.Create(logPreMessage);
+            HttpWebRequest request = (HttpWebRequest) WebRequest.Create(requestUrl);
             request.Method = "GET";
             request.ContentType = "text/html;charset=UTF-8";
             using HttpWebResponse response = (HttpWebResponse) request.GetResponse();
