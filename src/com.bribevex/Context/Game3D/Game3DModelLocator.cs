@@ -46,13 +46,13 @@ namespace com.bribevex.Context.Game3D
                 }
             }
 
-            if (BallModel.Instance.CurrentNum > 6)
+            if (BallModel.Instance.CurrentNum > Game3DConfig.LevelFrom)
             {
                 setLevel(BallModel.Instance.CurrentNum);
             }
             else
             {
-                level = 6;
+                level = Game3DConfig.LevelFrom;
                 this.numberFrom = 1;
                 this.numberTo = this.level - 2;
             }

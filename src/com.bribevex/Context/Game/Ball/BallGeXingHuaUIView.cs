@@ -98,7 +98,7 @@ namespace com.bribevex.Context.Game.Ball
                     return;
                 }
 
-                Model.AddItem(1, -needGold);
+                Model.AddItem((int)Game3D.AssetType.Coin, -needGold);
                 int ballId = Random.Range(1, 6); //id 可为(1-5)
                 while (Model.HaveBall.Contains(ballId))
                 {
@@ -134,7 +134,7 @@ namespace com.bribevex.Context.Game.Ball
                     return;
                 }
 
-                Model.AddItem(1, -needGold);
+                Model.AddItem((int)Game3D.AssetType.Coin, -needGold);
                 int tableIconId = Random.Range(1, 6); //id 可为(1-5)
                 while (Model.HaveTableIcon.Contains(tableIconId))
                 {
@@ -178,7 +178,7 @@ namespace com.bribevex.Context.Game.Ball
             }
             else
             {
-                Model.AddItem(1, 150f);
+                Model.AddItem((int)Game3D.AssetType.Coin, 150f);
                 AllSDKManager.RewardReport("rewardSuccess", "coin150");
             }
         }

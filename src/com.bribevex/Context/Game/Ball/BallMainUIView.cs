@@ -273,7 +273,7 @@ namespace com.bribevex.Context.Game.Ball
         {
             if (Model.Boom > 0)
             {
-                Model.AddItem(4, -1);
+                Model.AddItem((int)Game3D.AssetType.Boom, -1);
                 SetItem();
                 UseBoom();
             }
@@ -312,7 +312,7 @@ namespace com.bribevex.Context.Game.Ball
         {
             if (Model.ColorBall > 0)
             {
-                Model.AddItem(3, -1);
+                Model.AddItem((int)Game3D.AssetType.ColorBall, -1);
                 SetItem();
                 UseColorBall();
             }

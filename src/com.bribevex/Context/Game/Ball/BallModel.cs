@@ -61,7 +61,7 @@ namespace com.bribevex.Context.Game.Ball
             ManagerMediator.DailyRefreshTimeManager.AddZeroObserver(() => {
                 RemainTimesTurntable = ManagerMediator.ConfigManager.IdiomConstantsConfig.MaxTimesTurntableEveryDay;
                 SaveData();
-            }, 2147483647L);
+            }, SystemTimeManager.InvalidTime);
             ManagerMediator.AudioManager.SetMute(AudioManager.AudioSetType.Short, true);
             ManagerMediator.AudioManager.PlayAudio(AudioId.Button);
             ManagerMediator.AudioManager.PlayAudio(AudioId.Close);
@@ -134,7 +134,7 @@ namespace com.bribevex.Context.Game.Ball
             Level = System.Math.Max(1, setting.Level);
             Progress = setting.Progress;
             CurrentScore = setting.CurrentScore;
-            CurrentNum = System.Math.Max(6, setting.CurrentNum);
+            CurrentNum = System.Math.Max(Game3DConfig.LevelFrom, setting.CurrentNum);
             HighScore = setting.HighScore;
             BallDatas = setting.BallDatas;
 
@@ -374,7 +374,7 @@ namespace com.bribevex.Context.Game.Ball
             Progress = 0;
             BallDatas.Clear();
             CurrentScore = 0;
-            CurrentNum = 6;
+            CurrentNum = Game3DConfig.LevelFrom;
             SavePrgress(0);
             SaveData();
 

@@ -90,7 +90,7 @@ namespace com.bribevex.Context.Game.Ball
             }
 
             var tableData = Model.TableDatas[_selectIndex];
-            Model.AddItem(1, -needMoney);
+            Model.AddItem((int)Game3D.AssetType.Coin, -needMoney);
             Model.BuildTable(_selectIndex);            
             StartCoroutine(SetProgress(tableData));
             Singleton<NResponder>.Instance.dispatchEvent("DounlockNewPartOfTable", new ArrayList(){tableData.GetPartFromProgress(), tableData.id} );
@@ -315,7 +315,7 @@ namespace com.bribevex.Context.Game.Ball
 
         public void ShowVideoSuccess()
         {
-            Model.AddItem(1, 150);
+            Model.AddItem((int)Game3D.AssetType.Coin, 150);
             SetMoney();
             AllSDKManager.RewardReport("rewardSuccess", "coin150");
         }

@@ -401,7 +401,7 @@ namespace com.bribevex.Context.Game.Ball
                 UIName = UIDefine.Name.BallGetSomethingSuccess,
                 ShowParams = new object[]
                 {
-                            1,                              //道具Id
+                            (int)Game3D.AssetType.Coin,     //道具Id
                             (float)_config.Extra_Box_Reward_Gold     //数量
                 }
             });
