@@ -57,7 +57,7 @@ public class ArrowControl : MonoBehaviour
         {
 
         
-            Component ball1 = arr[1] as BallControl;
+            BallControl ball1 = arr[1] as BallControl;
             BallControl ball2 = arr[2] as BallControl;
 
             float hdistance = ball1.gameObject.transform.position.x - ball2.gameObject.transform.position.x;
@@ -188,7 +188,6 @@ public class ArrowControl : MonoBehaviour
         for (int i = 0; i < arrowObject.transform.childCount; i++)
         {
             GameObject arrow = arrowObject.transform.GetChild(i).gameObject;
-            Color color = Singleton<Game3DModelLocator>.Instance.newBallColor;
             arrow.GetComponent<Renderer>().material.color =Singleton<Game3DModelLocator>.Instance.newBallColor;
         }
         arrowObject.SetActive(true);

@@ -122,19 +122,19 @@ namespace com.bribevex.Context.Game.Ball
         int giftType;
         public void GiftEvent(int type)
         {
-            int num = 0;
-            float coin = 0;
+            int itemId = 0;
+            float count = 0;
             if (type == 0)
             {
                 if (CanClick_Gift1)
                 {
-                    num = 1;
-                    coin = 20;
+                    itemId = (int)Game3D.AssetType.Coin;
+                    count = 20;
                     ImageHelper.MakeGrey(img_Gift0, true);
                     Gift0.GetComponent<Animation>().Stop();
                     Gift0.transform.localRotation = Quaternion.Euler(0, 0, 0);
                     CloseNativeAD();
-                    UISignalManager.OpenUISignal.Dispatch(new CommandParam() { UIName = UIDefine.Name.BallGetSomethingSuccess, ShowParams = new object[] { num, coin } });
+                    UISignalManager.OpenUISignal.Dispatch(new CommandParam() { UIName = UIDefine.Name.BallGetSomethingSuccess, ShowParams = new object[] { itemId, count } });
                     CanClick_Gift1 = false;
                 }
             }
@@ -151,35 +151,35 @@ namespace com.bribevex.Context.Game.Ball
 
         public void OpenGift(int type)
         {
-            int num = 0;
-            float coin = 0;
+            int itemId = 0;
+            float count = 0;
             switch (type)
             {
                 case 1:
-                    num = 1;
-                    coin = MathUtils.Random(150, 201);
+                    itemId = (int)Game3D.AssetType.Coin;
+                    count = MathUtils.Random(150, 201);
                     ImageHelper.MakeGrey(img_Gift1, true);
                     Gift1.GetComponent<Animation>().Stop();
                     Gift1.transform.localRotation = Quaternion.Euler(0, 0, 0);
                     AllSDKManager.RewardReport("rewardSuccess", "openLevelUpGolds");
                     break;
                 case 2:
-                    num = MathUtils.Random(3, 5);
-                    coin = MathUtils.Random(1, 3);
+                    itemId = MathUtils.Random(3, 5);
+                    count = MathUtils.Random(1, 3);
                     ImageHelper.MakeGrey(img_Gift2, true);
                     Gift2.GetComponent<Animation>().Stop();
                     Gift2.transform.localRotation = Quaternion.Euler(0, 0, 0);
                     AllSDKManager.RewardReport("rewardSuccess", "openLevelUpTools");
                     break;
                 default:
-                    num = 1;
-                    coin = 20;
+                    itemId = (int)Game3D.AssetType.Coin;
+                    count = 20;
                     break;
             }
 
 
             CloseNativeAD();
-            UISignalManager.OpenUISignal.Dispatch(new CommandParam() { UIName = UIDefine.Name.BallGetSomethingSuccess, ShowParams = new object[] { num, coin } });
+            UISignalManager.OpenUISignal.Dispatch(new CommandParam() { UIName = UIDefine.Name.BallGetSomethingSuccess, ShowParams = new object[] { itemId, count } });
         }
 
         void ShowAdEnd()

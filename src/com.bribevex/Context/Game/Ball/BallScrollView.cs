@@ -65,9 +65,9 @@ namespace com.bribevex.Context.Game.Ball
                 _view = view;
                 _index = index;
 
-                var share = view.Model.HaveBall.Contains(index);
+                var have = view.Model.HaveBall.Contains(index);
 
-                GameObjectHelper.SetActiveSilent(Suo,!share);
+                GameObjectHelper.SetActiveSilent(Suo,!have);
                 GameObjectHelper.SetActiveSilent(Select, index == view.Model.SelectBall);
                 RSpriteLoader.SetSprite(BallIcon, $"Image_QiuQiu_Ball_{index}", false);
 
