@@ -267,8 +267,8 @@ public class BallControl : MonoBehaviour
         }
 
         toScale = Game3DConfig.ballScales[value - Singleton<Game3DModelLocator>.Instance.numberFrom];
-        Color aa = Game3DConfig.colors[value % 10];
-        Color tmpNewBallColor = new Color(aa.r / 255, aa.g / 255, aa.b / 255);
+        Color baseColor = Game3DConfig.colors[value % 10];
+        Color tmpNewBallColor = new Color(baseColor.r / 255, baseColor.g / 255, baseColor.b / 255);
 
         if (isNewBall) {
             Singleton<Game3DModelLocator>.Instance.newBallColor = tmpNewBallColor;

@@ -110,10 +110,10 @@ namespace com.bribevex.Context.Game3D
 
 		public string getNameByValue(int value)
 		{
-			int m1 = value % 10;
-			string m11 = Game3DConfig.numberList [m1];
-			int m2 = (value - m1) / 10;
-            while (m2 >= Singleton<Game3DModelLocator>.Instance.unitList.Count)
+			int digit = value % 10;
+			string digitName = Game3DConfig.numberList [digit];
+			int unitIndex = (value - digit) / 10;
+            while (unitIndex >= Singleton<Game3DModelLocator>.Instance.unitList.Count)
 			{
 	            foreach (var unit in Game3DConfig.loopListBase)
 	            {
@@ -121,9 +121,9 @@ namespace com.bribevex.Context.Game3D
 	            }  
 	        }
 
-            string m22 = Singleton<Game3DModelLocator>.Instance.unitList[m2];
+            string unitName = Singleton<Game3DModelLocator>.Instance.unitList[unitIndex];
 			
-            string colName = m11 + m22;
+            string colName = digitName + unitName;
 			if (colName == "1K")
 			{
 				colName = "1024";
@@ -144,12 +144,12 @@ namespace com.bribevex.Context.Game3D
 		public void setLevel(int value)
 		{
 			this.level = value;
-			int v1 = level - 9;
-			if (v1 < 1)
+			int firstNumber = level - 9;
+			if (firstNumber < 1)
 			{
-				v1 = 1;
+				firstNumber = 1;
 			}
-			this.numberFrom = v1;
+			this.numberFrom = firstNumber;
 			this.numberTo = this.level - 3;
 		}
 

@@ -368,7 +368,7 @@ namespace com.bribevex.Context.Game.Ball
             bool have = Model.TurntableTimes / _config.Extra_Box_Luck_Draw_NUM > Model.TurntableRewardTimes;
 
             //领取需要转发次数
-            int yyDeliveryTimes = Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM;
+            int turnsInCycle = Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM;
             //置隐
             GameObjectHelper.SetActiveSilent(Tip.gameObject, !have);
             if (have)
@@ -377,7 +377,7 @@ namespace com.bribevex.Context.Game.Ball
             }
             else
             {
-                Tip.text = ManagerMediator.TextDict.GetString(TextDictType.TurnTip, _config.Extra_Box_Luck_Draw_NUM - yyDeliveryTimes);
+                Tip.text = ManagerMediator.TextDict.GetString(TextDictType.TurnTip, _config.Extra_Box_Luck_Draw_NUM - turnsInCycle);
                 Progress.fillAmount = (float)(Model.TurntableTimes % _config.Extra_Box_Luck_Draw_NUM) / _config.Extra_Box_Luck_Draw_NUM;
             }
 
